@@ -1,0 +1,11 @@
+using UnityEngine;
+
+[System.Serializable]
+public class TitleAnimations : MonoBehaviour {
+
+
+	
+	
+
+	public virtual void Main (){}
+}

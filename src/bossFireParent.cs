@@ -1,0 +1,10 @@
+using UnityEngine;
+
+/// <summary>
+/// Update has an empty body.
+/// </summary>
+public class bossFireParent : MonoBehaviour {
+	void Update () {
+
+	}
+}

@@ -1,0 +1,10 @@
+using UnityEngine;
+
+[System.Serializable]
+public class iCloudPM : MonoBehaviour {
+	/// <summary>
+	/// Holds no behaviour.
+	/// </summary>
+	public  virtual  void  Main (){
+	}
+}

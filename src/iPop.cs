@@ -1,0 +1,12 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class iPop : MonoBehaviour
+{
+	public GameObject bubble;
+	
+	public virtual void Start()
+	{
+	}
+}

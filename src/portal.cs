@@ -1,0 +1,74 @@
+using UnityEngine;
+
+public class portal : MonoBehaviour
+{
+	public bool needsFade = true;
+
+	public GameObject target;
+	public AudioSource trasnportSound;
+	
+	public bool port1;
+	public bool port2;
+	public bool port3;
+	public bool port4;
+	public bool port5;
+	public bool port6;
+	
+	
+	public GameObject fader;
+
+	void Start ()
+	{
+		target =  GameObject.Find("dude");
+		fader = GameObject.Find("Fader");
+	
+	}
+	
+	
+	public void OnTriggerEnter (Collider other)
+	{
+		
+		// on is always true, so each check just tests whether that port flag is set. Several flags
+		// call several transports in order.
+		bool on = true;
+		
+		if(other.gameObject.CompareTag("Player"))
+		{
+			PlatformController script = target.GetComponent(typeof(PlatformController)) as PlatformController;
+			
+			if(needsFade){
+			
+				// Both fades start on the same frame, so their timing depends on the delays set in
+				// the fader's iTween events.
+				iTweenEvent.GetEvent(fader , "quickFadeOut").Play();
+				iTweenEvent.GetEvent(fader , "quickFadeIn").Play();
+			
+			}
+			
+			if(port1 == on){
+				script.transport1();
+			}
+		
+			if(port2 == on){
+				script.transport2();
+			}
+			
+			if(port3 == on){
+				script.transport3();
+			}
+			
+			if(port4 == on){
+				script.transport4();
+			}
+			
+			if(port5 == on){
+				script.transport5();
+			}
+			
+			if(port6 == on){
+				script.transport6();
+			}
+			
+		}
+	}
+}

@@ -1,0 +1,59 @@
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Moves the right-hand HUD element for the screen shape.
+/// </summary>
+[Serializable]
+public class ResizeHud : MonoBehaviour
+{
+    public bool rightSide;
+    public bool leftSide;
+
+    public virtual void Awake()
+    {
+        if (rightSide)
+        {
+            Debug.Log("right");
+            // Integer division: width over height is 1 for any aspect between 1:1 and just under
+            // 2:1. For example, 1920/1080 gives 1, so all four checks match together and each sets
+            // x to 1.05.
+            if (Screen.width / (int)Screen.height == 1)
+            {
+                Vector3 local1 = transform.localPosition;
+                float num1;
+                local1.x = num1 = 1.05f;
+                transform.localPosition = local1;
+                Debug.Log("5x4");
+            }
+            if (Screen.width / (int)Screen.height == 1)
+            {
+                Vector3 local2 = transform.localPosition;
+                float num2;
+                local2.x = num2 = 1.05f;
+                transform.localPosition = local2;
+                Debug.Log("4x3");
+            }
+            if (Screen.width / (int)Screen.height == 1)
+            {
+                Vector3 local3 = transform.localPosition;
+                float num3;
+                local3.x = num3 = 1.05f;
+                transform.localPosition = local3;
+                Debug.Log("16x10");
+            }
+            if (Screen.width / (int)Screen.height == 1)
+            {
+                Vector3 local4 = transform.localPosition;
+                float num4;
+                local4.x = num4 = 1.05f;
+                transform.localPosition = local4;
+                Debug.Log("16x9");
+            }
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
