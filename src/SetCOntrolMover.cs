@@ -79,8 +79,16 @@ public class SetCOntrolMover : MonoBehaviour {
 	}
 	
 	
+	Rect startInset;
+
+	public virtual void  Start (){
+		startInset = guiTexture.pixelInset;
+	}
+
 // Called every frame after all the Update functions have been called.
 	public virtual void  LateUpdate (){
+	// The saved offsets and screen adjustments apply to the inset the control started with.
+	guiTexture.pixelInset = startInset;
 	
 	if (joystick)
 	
@@ -94,8 +102,8 @@ public class SetCOntrolMover : MonoBehaviour {
  	growInsetWidth(padH);
  	growInsetHeight(padW);
  	
-	   // Only exact widths match. A 1024-wide screen adds another 140 pixels up and 20 pixels to
-	   // each side every frame.
+	   // Only exact widths match. A 1024-wide screen moves it 140 pixels up and grows it 20 pixels
+	   // each way.
 	   if (Screen.width == 1024)
 	{ 
 		moveInsetY(140);

@@ -25,6 +25,7 @@ public class audioToggle : MonoBehaviour {
 		if (sound == 1 ){
 			AudioListener.volume = 0;
 			ghostBars.renderer.enabled = true;
+			soundIsOn = false;
 		}
 	}
 	
@@ -43,8 +44,7 @@ public class audioToggle : MonoBehaviour {
 	}
 	
 		/// <summary>
-		/// Flips the in-memory flag. That flag starts true whatever was saved, so the first push
-		/// after loading muted mutes again.
+		/// Flips the in-memory flag, which Start sets from the saved setting.
 		/// </summary>
 		public virtual void  push (){
 		if (soundIsOn){

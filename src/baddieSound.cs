@@ -32,20 +32,26 @@ public class baddieSound : MonoBehaviour {
 	}
 
 	public virtual void  OnEnable (){
-		// Only the first sound is scheduled; play2 and play3 run only if called from elsewhere. An
-		// interval of 0 or less throws.
+		// Each sound whose plays flag is set is scheduled. An interval of 0 or less throws.
 		if (plays1){
 		InvokeRepeating("play1", start1, every1);
 		Debug.Log("gablum jumping sound");
 		}
+		if (plays2)
+		InvokeRepeating("play2", start2, every2);
+		if (plays3)
+		InvokeRepeating("play3", start3, every3);
 	}
 	
 	
 	public virtual void  OnDisable (){
-		// Cancels only when plays1 is set, matching OnEnable, so re-enabling does not stack
-		// repeats.
+		// Cancels each sound OnEnable scheduled, so re-enabling does not stack repeats.
 		if (plays1)
 		CancelInvoke("play1");
+		if (plays2)
+		CancelInvoke("play2");
+		if (plays3)
+		CancelInvoke("play3");
 	}
 	
 	

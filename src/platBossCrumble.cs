@@ -56,7 +56,7 @@ public class platBossCrumble : MonoBehaviour
 	/// This is started from outside with StartCoroutine. It does the same poof and destroy without
 	/// the shake.
 	/// </summary>
-	IEnumerator manualDestroy ()
+	public IEnumerator manualDestroy ()
 	{
 		yield return new WaitForSeconds(seconds);
 		

@@ -4,7 +4,7 @@ public class platFormFalling : MonoBehaviour
 {
 	public GameObject    fallPlat;
 	public bool destroyAfter;
-	public destroyTriggerAfterX destroyScript;
+	public platBossCrumble destroyScript;
 	
 	public AudioSource shakeSound;
 	public bool needsSound;

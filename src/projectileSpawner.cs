@@ -40,7 +40,7 @@ public class projectileSpawner : MonoBehaviour
         {
             if (animates)
             {
-                MonsterFace attackScript = (MonsterFace) target.GetComponent(typeof (MonsterFace));
+                DragonSuitAnim attackScript = (DragonSuitAnim) target.GetComponent(typeof (DragonSuitAnim));
                 attackScript.StartCoroutine_Auto(attackScript.attack());
             }
             // The delay lets the monster's attack animation play before the projectile appears.

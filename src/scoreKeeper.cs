@@ -245,14 +245,13 @@ public class scoreKeeper : UnityEngine.MonoBehaviour
                 }
                 else
                 {
-                    if (health == 0)
+                    if (health < 1)
                         health1.gameObject.renderer.enabled = false;
                 }
             }
         }
-        // Death triggers only at exactly zero. A hit for more damage than remains skips this
-        // check, and health goes negative.
-        if (health == 0)
+        // Death comes below 1, so a hit for more damage than remains ends the player too.
+        if (health < 1)
             death();
     }
 

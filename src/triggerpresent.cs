@@ -31,8 +31,9 @@ public class triggerpresent : MonoBehaviour
 			gotoLevel = PlayerPrefs.GetString("gotoLevel");
 			thisJig = "jig" + jigNumber + gotoLevel;
 		
-		// gotten is only ever 1 here if it was set in the inspector. The saved PlayerPrefs value
-		// is never read back.
+		// A present saved as collected in an earlier play is read back, so it scores without
+		// counting the key again.
+		gotten = PlayerPrefs.GetInt(""+thisJig, gotten);
 		if (gotten == 1){
 			
 			collectable = false;
