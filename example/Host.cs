@@ -39,7 +39,7 @@ public static class Host
     /// object named after the field (with a renderer), carrying the component the field asks for.
     /// The components it adds are filled in turn.
     /// </summary>
-    public static T Wire<T>(T component, int depth = 2) where T : Component
+    public static T Wire<T>(T component, int depth = 0) where T : Component
     {
         foreach (var f in component.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
         {

@@ -14,7 +14,7 @@ public abstract class GameTest : IDisposable
         Scenes.report = _ => { };
     }
 
-    public virtual void Dispose() => Assert.Empty(Engine.errors);
+    public virtual void Dispose() => Assert.True(Engine.errors.Count == 0, string.Join("\n", Engine.errors));
 
     protected static void Run(float seconds) => Engine.Run(seconds);
     protected static void Step() => Engine.Step();
