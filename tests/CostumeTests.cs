@@ -93,7 +93,7 @@ public class CostumeTests : GameTest
         var player = dude.GetComponent<PlatformController>();
         var copter = Pickup(0, p => p.coptor = true);
         var submarine = Pickup(10, p => p.submarine = true);
-        submarine.snow.AddComponent<ParticleEmitter>();
+        GameObject.Find("snow").AddComponent<ParticleEmitter>();
         submarine.snowSwitchOff = true;
         Run(0.1f);
         Touch(dude, copter);
