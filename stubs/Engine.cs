@@ -61,6 +61,9 @@ namespace UnityEngine
             return go;
         }
 
+        // How many live objects of that name the scene holds.
+        public static int LiveClones(string name) => objects.Count(o => o.name == name && !o.destroyed);
+
         public static void ApplicationPause(bool paused) =>
             Send(objects.ToList(), "OnApplicationPause", paused, SendMessageOptions.DontRequireReceiver);
 
