@@ -158,7 +158,7 @@ namespace UnityEngine
             hits.AddRange(solids.Where(c => !hits.Contains(c) && Overlap(Min(end), Max(end), c.Min(c.transform.position), c.Max(c.transform.position))));
             velocity = Time.deltaTime > 0 ? (end - start) / Time.deltaTime : Vector3.zero;
             foreach (var c in hits)
-                gameObject.SendMessage("OnControllerColliderHit", new ControllerColliderHit { collider = c, controller = this, moveDirection = motion.normalized }, SendMessageOptions.DontRequireReceiver);
+                gameObject.SendMessage("OnControllerColliderHit", new ControllerColliderHit { collider = c, controller = this, moveDirection = (end - start).normalized }, SendMessageOptions.DontRequireReceiver);
         }
     }
 }
