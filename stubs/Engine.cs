@@ -311,9 +311,15 @@ namespace UnityEngine
             foreach (var name in pendingAdditive.ToList()) { pendingAdditive.Remove(name); Build(name); }
         }
 
+        // The builder sets up its objects as the editor would; they wake once it is done.
         static void Build(string name)
         {
-            if (builders.TryGetValue(name, out var build)) build();
+            if (!builders.TryGetValue(name, out var build)) return;
+            bool during = inFrame;
+            inFrame = false;
+            build();
+            inFrame = during;
+            foreach (var o in objects.ToList()) Wake(o);
         }
 
         // Instantiate: copies the object with its children and components; references into the
