@@ -40,7 +40,9 @@ public class BossTests : GameTest
         Run(0.2f);
         Assert.False(player.noMoving);
         Assert.Equal("10", boss.healthGUI.text);
-        Run(5f);
+        Run(3f);
+        Assert.Equal(dude.transform.position.x + cam.horOffset, cam.transform.position.x, 0);
+        Run(2f);
         Assert.True(scene.bossMusic.isPlaying);
         boss.SendMessage("snowball", 4);
         Assert.Equal("6", boss.healthGUI.text);
