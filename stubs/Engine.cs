@@ -202,6 +202,7 @@ namespace UnityEngine
 
         static void RunCoroutines()
         {
+            coroutines.RemoveAll(c => c.Done);
             foreach (var c in coroutines.ToList())
             {
                 if (c.Done || c.Frame == frameCount || c.WakeAt > Time.time + 1e-4f || (c.WaitingFor != null && !c.WaitingFor.Done)) continue;
