@@ -120,15 +120,15 @@ namespace UnityEngine
             }
         }
 
+        // Found once per type and name: every frame asks again for each behaviour's messages.
+        static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
         static MethodInfo Find(Type type, string name)
         {
-            for (var t = type; t != null && t != typeof(MonoBehaviour); t = t.BaseType)
-            {
-                var m = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
+            if (methods.TryGetValue((type, name), out var found)) return found;
+            for (var t = type; t != null && t != typeof(MonoBehaviour) && found == null; t = t.BaseType)
+                found = t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)
                     .FirstOrDefault(x => x.Name == name && x.GetParameters().Length <= 1);
-                if (m != null) return m;
-            }
-            return null;
+            return methods[(type, name)] = found;
         }
 
         // Calls a method by name, as Unity's messages do; an IEnumerator result runs as a coroutine.
