@@ -18,10 +18,15 @@ namespace UnityEngine
     {
         public Color color = Color.white;
         public Texture mainTexture;
-        internal readonly Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
+        Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
         public void SetTextureOffset(string propertyName, Vector2 offset) => offsets[propertyName] = offset;
         public Vector2 GetTextureOffset(string propertyName) => offsets.TryGetValue(propertyName, out var o) ? o : Vector2.zero;
-        internal Material Copy() { var m = (Material)MemberwiseClone(); return m; }
+        internal Material Copy()
+        {
+            var m = (Material)MemberwiseClone();
+            m.offsets = new Dictionary<string, Vector2>(offsets);
+            return m;
+        }
     }
 
     public class Renderer : Component
