@@ -68,12 +68,7 @@ public static class Program
 
     static void Hold(float seconds, params KeyCode[] keys) => Hold(seconds, null, keys);
 
-    static void Hold(float seconds, Action each, params KeyCode[] keys)
-    {
-        foreach (var k in keys) Input.SetKey(k, true);
-        for (float t = 0; t < seconds; t += Engine.frameTime) { Engine.Step(); each?.Invoke(); }
-        Input.ReleaseAll();
-    }
+    static void Hold(float seconds, Action each, params KeyCode[] keys) => Until(() => false, seconds, each, keys);
 
     static void Until(Func<bool> done, float seconds, Action each = null, params KeyCode[] keys)
     {

@@ -12,7 +12,7 @@ public class boss4 : boss2
 
     public new virtual IEnumerator introScene()
     {
-        animationTarget.Play("intro");
+        base.introScene();
         yield return new WaitForSeconds(introTime);
         shooter.shoot();
     }
