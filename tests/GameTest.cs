@@ -18,6 +18,8 @@ public abstract class GameTest : IDisposable
 
     protected static void Run(float seconds) => Engine.Run(seconds);
     protected static void Step() => Engine.Step();
+    // Holds a key for one frame, so only that frame sees it go down.
+    protected static void Press(KeyCode key) { Input.SetKey(key, true); Step(); Input.ReleaseAll(); }
     protected static T Add<T>(string name) where T : Component => Host.Add<T>(name);
     protected static T Wired<T>(string name) where T : Component => Host.Wire(Host.Add<T>(name));
     protected static T Trigger<T>(Vector3 at) where T : Component => Host.Wire(Host.Box<T>(typeof(T).Name, at, Vector3.one, true), 0);

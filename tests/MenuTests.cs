@@ -78,9 +78,7 @@ public class MenuTests : GameTest
         foreach (var menu in new[] { pause.menuPause, pause.menuPauseChP, pause.audioToggler }) menu.active = false;
         PlayerPrefs.SetInt("graphics", 1);
         Run(0.1f);
-        Input.SetKey(KeyCode.Escape, true);
-        Step();
-        Input.ReleaseAll();
+        Press(KeyCode.Escape);
         Assert.Equal(0f, Time.timeScale);
         Assert.True(pause.menuPause.active);
         Assert.False(pause.menuPauseChP.active);

@@ -20,14 +20,10 @@ public class MovementTests : GameTest
         Assert.Equal(dude.transform.position.x + 7, cam.transform.position.x, 1);
         Assert.Equal(dude.transform.position.y + 5, cam.transform.position.y, 1);
 
-        Input.SetKey(KeyCode.Space, true);
-        Step();
-        Input.ReleaseAll();
+        Press(KeyCode.Space);
         Run(0.2f);
         Assert.True(dude.transform.position.y > 2);
-        Input.SetKey(KeyCode.Space, true);
-        Step();
-        Input.ReleaseAll();
+        Press(KeyCode.Space);
         Assert.Equal(1, Played(player.guyToFlip, "flip"));
         Run(3f);
         Assert.Equal(1f, dude.transform.position.y, 2);

@@ -10,9 +10,7 @@ public class StartupTests : GameTest
         Engine.Boot("start");
         Run(0.3f);
         Assert.Equal("titleLogos", Application.loadedLevelName);
-        Input.SetKey(KeyCode.Escape, true);
-        Step();
-        Input.ReleaseAll();
+        Press(KeyCode.Escape);
         Step();
         Assert.Equal("loadHub", Application.loadedLevelName);
         Run(1.1f);

@@ -24,7 +24,7 @@ public class TitleTests : GameTest
         return title;
     }
 
-    static void Escape() { Input.SetKey(KeyCode.Escape, true); Step(); Input.ReleaseAll(); Run(0.2f); }
+    static void Escape() { Press(KeyCode.Escape); Run(0.2f); }
 
     [Fact]
     public void Job02_start_dresses_the_guy_opens_the_worlds_and_escape_steps_back_to_the_quit_popup()
