@@ -31,8 +31,8 @@ public class blockBreak : MonoBehaviour
     Destroy(this.gameObject);
     }
     
-    //breaks block after a certain time has passed 
-    public IEnumerator breakBlock()
+    //breaks block after a certain time has passed, from a head hit
+    public IEnumerator headBreak()
     {
     // The block lasts 4 s before the poof, then 0.2 s more before removal.
     yield return new WaitForSeconds(4f);

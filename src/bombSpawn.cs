@@ -45,6 +45,7 @@ public class bombSpawn : MonoBehaviour {
 				growSound.Play();
 				
 				canShoot = false;
+				StartCoroutine(makeTrue());
 			}
 		}
 		}

@@ -44,17 +44,23 @@ public class boss2 : MonoBehaviour
 
     public virtual void snowball(int damage)
     {
-        target = GameObject.Find("dude");
-        scoreKeeper someScript = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
         baddieHitSound.Play();
         health -= damage;
         showHealth();
         if (health < 1)
-        {
-            shot = true;
-            GameObject poofOne = (GameObject)Instantiate(particlePoof, transform.position, Quaternion.identity);
-            someScript.baddiePointBoss();
-            Destroy(this.gameObject);
-        }
+            bossDeath();
+    }
+
+    /// <summary>
+    /// Ends the boss, from a lethal hit or from a ball of death rolled into it.
+    /// </summary>
+    public virtual void bossDeath()
+    {
+        target = GameObject.Find("dude");
+        scoreKeeper someScript = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
+        shot = true;
+        GameObject poofOne = (GameObject)Instantiate(particlePoof, transform.position, Quaternion.identity);
+        someScript.baddiePointBoss();
+        Destroy(this.gameObject);
     }
 }

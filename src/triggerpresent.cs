@@ -5,6 +5,7 @@ public class triggerpresent : MonoBehaviour
 	public bool present;
 	public bool candy;
 	public bool heart;
+	public bool vheart;
 	public bool collectable;
 	public bool dragonCustume;
 	public bool mount;
@@ -67,6 +68,11 @@ public class triggerpresent : MonoBehaviour
 			// triggers every matching effect.
 			if(heart){
 				other.gameObject.SendMessage( "heart" );
+				GameObject poofOne =  Instantiate(thePoof, transform.position, transform.rotation) as GameObject;
+				Destroy(gameObject);
+			}
+			if(vheart){
+				other.gameObject.SendMessage( "vheart" );
 				GameObject poofOne =  Instantiate(thePoof, transform.position, transform.rotation) as GameObject;
 				Destroy(gameObject);
 			}

@@ -38,6 +38,14 @@ public class EnemyTests : GameTest
         Run(0.7f);
         Assert.False(yibiki);
         Assert.Equal(100, score.score);
+        // A head hit under an ice block breaks it a little later.
+        var block = Host.Wire(Host.Box<blockBreak>("ice", new Vector3(0, 60, 0), Vector3.one, true));
+        foot.foot = false;
+        foot.head = true;
+        Step();
+        Touch(foot.gameObject, block);
+        Run(4.3f);
+        Assert.False(block);
     }
 
     [Fact]

@@ -117,11 +117,19 @@ public class PickupTests : GameTest
         var score = dude.GetComponent<scoreKeeper>();
         var door = Host.Make("enddoor", typeof(AudioSource)).AddComponent<vday_endDoor>();
         Host.Wire(door);
+        var hearts = new triggerpresent[20];
+        for (int i = 0; i < 20; i++)
+        {
+            hearts[i] = Trigger<triggerpresent>(new Vector3(i * 5, 20, 0));
+            hearts[i].vheart = true;
+        }
         Run(0.1f);
-        for (int i = 0; i < 19; i++) score.vheart();
+        for (int i = 0; i < 19; i++) Touch(dude, hearts[i]);
+        Assert.False(hearts[0]);
+        Assert.Equal(19, Engine.LiveClones("thePoof(Clone)"));
         Run(2f);
         Assert.True(door.blocker.active);
-        score.vheart();
+        Touch(dude, hearts[19]);
         Run(1.3f);
         Assert.Equal("20", score.vdayHeartsGUI.text);
         Assert.False(door.blocker.active);

@@ -106,12 +106,19 @@ public class ProjectileTests : GameTest
         Run(0.6f);
         Assert.False(armed);
         Assert.Equal(0, Count("blast(Clone)"));
+        // The mushroom booms, shakes the camera and can spawn again 3 s after its spawn.
+        Run(1.1f);
+        Assert.Equal(1, spawner.BoomSound.timesPlayed);
+        Assert.Equal(3, Played(cam.gameObject, "Shake"));
+        Leave(dude);
+        Touch(dude, spawner);
+        Assert.Equal(1, Count("bomb(Clone)"));
     }
 
     [Fact]
     public void Fire_balls_and_boss_fire_send_their_messages_to_what_they_touch()
     {
-        Dude();
+        var score = Dude().GetComponent<scoreKeeper>();
         var boss = Body("miniBoss", "miniBoss").AddComponent<snowstabber>();
         Host.Wire(boss);
         Host.Tweens(boss.self, "shrink");
@@ -125,6 +132,12 @@ public class ProjectileTests : GameTest
         Assert.Equal(2, boss.health);
         Touch(boss.gameObject, ball);
         Assert.Equal(1, Count("boomPoof(Clone)"));
+        Assert.Equal(2, boss.health);
+        var boss2 = Host.Wire(Body("boss2", "baddie").AddComponent<boss2>());
+        Touch(boss2.gameObject, ball);
+        Assert.False(boss2);
+        Assert.Equal(100, score.score);
+        Assert.Equal(1, Count("particlePoof(Clone)"));
         Assert.True(bossGuy.animation.IsPlaying("run"));
         Run(3.1f);
         Assert.True(bossGuy.animation.IsPlaying("armed"));

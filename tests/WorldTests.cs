@@ -33,10 +33,17 @@ public class WorldTests : GameTest
         Touch(head.gameObject, block);
         // The switch is a breakBlock too.
         Assert.Equal(2, steps.step.timesPlayed);
-        block.SendMessage("fireBreath");
-        Assert.Equal(20, score.score);
+        Run(4.1f);
+        Assert.Equal(1, Engine.LiveClones("particlePoof(Clone)"));
+        Assert.True(block);
         Run(0.2f);
         Assert.False(block);
+        var ice = Host.Wire(Host.Box<blockBreak>("ice", new Vector3(0, 60, 0), Vector3.one, true));
+        Step();
+        ice.SendMessage("fireBreath");
+        Assert.Equal(20, score.score);
+        Run(0.2f);
+        Assert.False(ice);
 
         Assert.True(pusher.canPush);
         Input.SetKey(KeyCode.RightArrow, true);
