@@ -268,11 +268,14 @@ public class scoreKeeper : UnityEngine.MonoBehaviour
 
     /// <summary>
     /// This restores three hearts only, and the fourth icon stays hidden. It also re-enables this
-    /// object, which death deactivated, and restarts the level music if it is not playing.
+    /// object, which death deactivated, damage and pausing, which death and the last hit turned
+    /// off, and restarts the level music if it is not playing.
     /// </summary>
     public virtual void checkPointLoad()
     {
         health = 3;
+        takeDamage = true;
+        PauseMenu.canPause();
         health1.gameObject.renderer.enabled = true;
         health2.gameObject.renderer.enabled = true;
         health3.gameObject.renderer.enabled = true;

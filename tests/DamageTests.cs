@@ -78,6 +78,8 @@ public class DamageTests : GameTest
         flag.checkPointBoss = true;
         Host.Tweens(flag.itemToWiggle, "mushpop");
         var start = Trigger<startTrigger>(new Vector3(0, 30, 0));
+        var bullet = Trigger<bulletBaddie>(new Vector3(0, 50, 0));
+        var pit = Trigger<triggerDeath>(new Vector3(0, 60, 0));
         var buttons = Add<ezButtonsInGame>("buttons");
         buttons.scoreScript = score;
         buttons.PauseScript = pause;
@@ -101,7 +103,9 @@ public class DamageTests : GameTest
         Assert.Equal(-5f, dude.transform.position.x);
 
         PlayerPrefs.SetInt("checkPointSave", 1);
-        score.death();
+        score.health = 1;
+        Touch(dude, bullet);
+        Assert.True(score.menuDeathChP.active);
         Time.timeScale = 0;
         buttons.retryCheckPoint();
         Run(1.2f);
@@ -110,6 +114,14 @@ public class DamageTests : GameTest
         Assert.Equal(40f, dude.transform.position.x);
         Assert.False(score.menuDeathChP.active);
         Assert.Equal(1f, Time.timeScale);
+        // Pausing and dying work again after the retry.
+        Press(KeyCode.Escape);
+        Assert.True(pause.menuPauseChP.active);
+        Assert.Equal(0f, Time.timeScale);
+        pause.resume();
+        Touch(dude, pit);
+        Assert.False(dude.active);
+        Assert.True(score.menuDeathChP.active);
     }
 
     [Fact]
