@@ -33,10 +33,13 @@ namespace UnityEngine
     {
         public bool enabled = true;
         public Material material = new Material();
+        // Whether a camera drew it last frame: the engine's record for OnBecameVisible.
+        internal bool drawn;
         internal override Component CloneFor(GameObject owner)
         {
             var r = (Renderer)base.CloneFor(owner);
             r.material = material.Copy();
+            r.drawn = false;
             return r;
         }
     }

@@ -1,7 +1,9 @@
 // Stand-in for the Unity engine's player loop: the host's side of the engine stand-in. It steps
 // frames (Awake, OnEnable, Start, FixedUpdate, physics and triggers, Update, coroutines, Invoke,
-// LateUpdate, end-of-frame destroys and scene loads), builds scenes with the host's builders, and
-// starts afresh between runs. The game's scripts never call it; the host (example, tests) does.
+// LateUpdate, OnBecameVisible, end-of-frame destroys and scene loads), builds scenes with the host's
+// builders, and starts afresh between runs. Drawing is plain: while an enabled camera is on an
+// active object, every enabled renderer on an active object is drawn, with no frustum or culling;
+// OnBecameVisible goes to an object on the frame its renderer starts being drawn. The game's scripts never call it; the host (example, tests) does.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -84,6 +86,7 @@ namespace UnityEngine
             RunCoroutines();
             RunInvokes();
             Each("LateUpdate");
+            Draw();
             foreach (var d in doomed.Where(d => d.at <= Time.time + 1e-4f).ToList()) { doomed.Remove(d); DestroyNow(d.obj); }
             LoadPending();
             inFrame = false;
@@ -96,6 +99,18 @@ namespace UnityEngine
         static void Each(string message)
         {
             foreach (var b in Live()) if (b.enabled && b.started && b.gameObject.activeSelf && !b.destroyed) Call(b, message);
+        }
+
+        static void Draw()
+        {
+            bool camera = objects.Any(o => o.activeSelf && !o.destroyed && o.components.OfType<Camera>().Any(c => c.enabled));
+            foreach (var o in objects.ToList())
+                foreach (var r in o.components.OfType<Renderer>().ToList())
+                {
+                    bool drawn = camera && r.enabled && o.activeSelf && !o.destroyed;
+                    if (drawn && !r.drawn) Send(new[] { o }, "OnBecameVisible", null, SendMessageOptions.DontRequireReceiver);
+                    r.drawn = drawn;
+                }
         }
 
         internal static void Wake(GameObject o)

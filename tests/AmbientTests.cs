@@ -16,6 +16,8 @@ public class AmbientTests : GameTest
         var dimmer = Host.Make("lamp", typeof(Light)).AddComponent<lightDimmer>();
         dimmer.light.intensity = 0;
         var show = Wired<fireworks>("show");
+        var sign = Host.Wire(Host.Make("sign", typeof(Renderer)).AddComponent<renderVisible>());
+        Host.Tweens(sign.itemToActivate, "pop");
         Run(2f);
         Assert.Equal(30f, wheel.transform.eulerAngles.y, 0);
         Assert.Equal(4f, slow.transform.eulerAngles.y, 0);
@@ -33,6 +35,16 @@ public class AmbientTests : GameTest
         show.enabled = false;
         Run(4f);
         Assert.Equal(2, Engine.LiveClones("fireW1(Clone)"));
+        // The sign pops when a camera starts drawing it, and again each time it comes back.
+        Assert.Equal(0, Played(sign.itemToActivate, "pop"));
+        Host.Make("camera", typeof(Camera));
+        Run(0.5f);
+        Assert.Equal(1, Played(sign.itemToActivate, "pop"));
+        sign.renderer.enabled = false;
+        Step();
+        sign.renderer.enabled = true;
+        Step();
+        Assert.Equal(2, Played(sign.itemToActivate, "pop"));
     }
 
     [Fact]
@@ -69,8 +81,6 @@ public class AmbientTests : GameTest
         var pop = Wired<gablum_end_pop>("endPop");
         pop.guy.active = false;
         var marker = Wired<orbLocation>("orbMarker");
-        var visible = Wired<renderVisible>("sign");
-        Host.Tweens(visible.itemToActivate, "pop");
         var paper = Add<gizmos_paper>("paper");
         paper.bomb = paper.flyer = true;
         Run(1.2f);
@@ -78,8 +88,6 @@ public class AmbientTests : GameTest
         Assert.True(pop.guy.active);
         Assert.False(pop.Gablum.active);
         Assert.Equal(1, Engine.LiveClones("Orb(Clone)"));
-        visible.SendMessage("OnBecameVisible");
-        Assert.Equal(1, Played(visible.itemToActivate, "pop"));
         paper.SendMessage("OnDrawGizmos");
         Add<SpawnPoint>("spawn").SendMessage("OnDrawGizmos");
         Assert.Contains(Engine.log, l => l.StartsWith("icon gizmoFlyer.png"));
