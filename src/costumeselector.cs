@@ -3,7 +3,8 @@ using System.Collections;
 
 /// <summary>
 /// Dresses the title screen's guy in the shirt and hat saved in PlayerPrefs ("shirt", "hat"); a
-/// missing key means the first of each.
+/// missing key means the first of each. The dressing room's costume cards, while showing, choose
+/// both: one card a costume.
 /// </summary>
 [System.Serializable]
 public class costumeselector : MonoBehaviour {
@@ -12,8 +13,13 @@ public class costumeselector : MonoBehaviour {
 	public GameObject[] hats = new GameObject[0];
 	// How long the guy's jump takes to land, so the hat changes out of sight.
 	public float jumpTime = 1.0f;
+	public swipeYcontroller cards;
 
 	public virtual void mainMenuShirts(){
+		if (cards.gameObject.active){
+			PlayerPrefs.SetInt("shirt", cards.swipeCtrl.currentValue);
+			PlayerPrefs.SetInt("hat", cards.swipeCtrl.currentValue);
+		}
 		wear(shirts, PlayerPrefs.GetInt("shirt"));
 	}
 

@@ -14,6 +14,10 @@ public class TitleTests : GameTest
         title.SelectSwipe = Add<SwipeControl>("swipe");
         title.SelectSwipe.allowInput = false;
         Host.Wire(title);
+        var cards = title.costumeScroller.AddComponent<swipeYcontroller>();
+        cards.obj = new[] { Host.Make("card0").transform, Host.Make("card1").transform, Host.Make("card2").transform };
+        title.setCostume.cards = cards;
+        title.costumeScroller.SetActiveRecursively(false);
         Host.Tweens(title.signStart, "pop");
         Host.Tweens(title.guy, "jump", "jumpSpin");
         Host.Tweens(title.backButton, "pop");
@@ -29,20 +33,16 @@ public class TitleTests : GameTest
     [Fact]
     public void Job02_start_dresses_the_guy_opens_the_worlds_and_escape_steps_back_to_the_quit_popup()
     {
-        PlayerPrefs.SetInt("shirt", 2);
-        PlayerPrefs.SetInt("hat", 1);
         var title = Title();
         Step();
         title.start();
         Assert.Equal(1, Played(title.gameObject, "pressStart"));
         Assert.Equal(1, Played(title.signStart, "pop"));
         Assert.True(title.animationTarget.IsPlaying("jump"));
-        Assert.True(title.setCostume.shirts[2].active);
-        Assert.False(title.setCostume.shirts[0].active);
-        Assert.True(title.setCostume.hats[0].active);
+        Assert.True(title.setCostume.shirts[0].active);
+        Assert.False(title.setCostume.shirts[1].active);
         Run(1.1f);
-        Assert.True(title.setCostume.hats[1].active);
-        Assert.False(title.setCostume.hats[0].active);
+        Assert.True(title.setCostume.hats[0].active);
         Assert.False(title.SelectSwipe.allowInput);
         Run(1f);
         Assert.True(title.SelectSwipe.allowInput);
@@ -59,6 +59,26 @@ public class TitleTests : GameTest
         Escape();
         Assert.Equal(1, Played(title.exitPopUp, "close"));
         Assert.Equal(100, title.escDoes);
+
+        // The dressing room's cards start at the last costume; one swipe back picks costume 1.
+        title.dressingRoom();
+        Run(0.2f);
+        Input.SetMouse(new Vector3(100, 100, 0), true);
+        Step();
+        Input.SetMouse(new Vector3(370, 100, 0), true);
+        Step();
+        Input.SetMouse(new Vector3(370, 100, 0), false);
+        title.mainMenu();
+        Assert.True(title.setCostume.shirts[1].active);
+        Assert.True(title.setCostume.hats[0].active);
+        Run(1.1f);
+        Assert.True(title.setCostume.hats[1].active);
+        Assert.False(title.setCostume.hats[0].active);
+        title = Title();
+        Step();
+        title.start();
+        Assert.True(title.setCostume.shirts[1].active);
+        Assert.False(title.setCostume.shirts[2].active);
     }
 
     [Fact]
