@@ -3,7 +3,8 @@
 // LateUpdate, OnBecameVisible, end-of-frame destroys and scene loads), builds scenes with the host's
 // builders, and starts afresh between runs. Drawing is plain: while an enabled camera is on an
 // active object, every enabled renderer on an active object is drawn, with no frustum or culling;
-// OnBecameVisible goes to an object on the frame its renderer starts being drawn. The game's scripts never call it; the host (example, tests) does.
+// OnBecameVisible goes to an object on the frame its renderer starts being drawn. The game's
+// scripts never call it; the host (example, tests) does.
 using System;
 using System.Collections;
 using System.Collections.Generic;

@@ -30,6 +30,16 @@ public class TitleTests : GameTest
 
     static void Escape() { Press(KeyCode.Escape); Run(0.2f); }
 
+    // Presses the mouse at one x, drags it to another a frame later, and lets go.
+    static void Drag(float from, float to)
+    {
+        Input.SetMouse(new Vector3(from, 100, 0), true);
+        Step();
+        Input.SetMouse(new Vector3(to, 100, 0), true);
+        Step();
+        Input.SetMouse(new Vector3(to, 100, 0), false);
+    }
+
     [Fact]
     public void Job02_start_dresses_the_guy_opens_the_worlds_and_escape_steps_back_to_the_quit_popup()
     {
@@ -63,11 +73,7 @@ public class TitleTests : GameTest
         // The dressing room's cards start at the last costume; one swipe back picks costume 1.
         title.dressingRoom();
         Run(0.2f);
-        Input.SetMouse(new Vector3(100, 100, 0), true);
-        Step();
-        Input.SetMouse(new Vector3(370, 100, 0), true);
-        Step();
-        Input.SetMouse(new Vector3(370, 100, 0), false);
+        Drag(100, 370);
         title.mainMenu();
         Assert.True(title.setCostume.shirts[1].active);
         Assert.True(title.setCostume.hats[0].active);
@@ -142,11 +148,7 @@ public class TitleTests : GameTest
         Assert.Equal(-100f, slider.obj[0].position.x, 2);
         Assert.Equal(1f, slider.obj[2].position.z, 2);
         // One card is 480 / 2 * 1.1 = 264 pixels of drag.
-        Input.SetMouse(new Vector3(300, 100, 0), true);
-        Step();
-        Input.SetMouse(new Vector3(300 + 270, 100, 0), true);
-        Step();
-        Input.SetMouse(new Vector3(300 + 270, 100, 0), false);
+        Drag(300, 300 + 270);
         Assert.Equal(1, swipe.currentValue);
         Run(1f);
         Assert.Equal(1f, swipe.smoothValue);
@@ -154,10 +156,7 @@ public class TitleTests : GameTest
         Assert.Equal(0f, slider.obj[1].position.x, 2);
         Assert.Equal(1f, slider.obj[1].position.z, 2);
         swipe.allowInput = false;
-        Input.SetMouse(new Vector3(400, 100, 0), true);
-        Step();
-        Input.SetMouse(new Vector3(400 + 600, 100, 0), true);
-        Step();
+        Drag(400, 400 + 600);
         Assert.Equal(1, swipe.currentValue);
     }
 
