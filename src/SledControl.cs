@@ -6,6 +6,7 @@ public class SledControl : MonoBehaviour {
 	public GameObject snow;
 	public Animation animationTarget;
 	public Camera sledCam;
+	private bool grounded;
 
 	
 	public virtual void  Start (){
@@ -13,13 +14,15 @@ public class SledControl : MonoBehaviour {
 	}
 		
 	public virtual void  Update (){
-		// Both checks run every frame, so one of the two tweens is restarted every frame.
-		if (dude.isGrounded){
+		// Each tween plays once, when the sled lands or leaves the ground.
+		if (dude.isGrounded && !grounded){
+			grounded = true;
 			iTweenEvent.GetEvent(gameObject, "pointDown").Play();
 			snow.gameObject.particleEmitter.emit = true;	
 		}
 		
-		if (!dude.isGrounded){
+		if (!dude.isGrounded && grounded){
+			grounded = false;
 			iTweenEvent.GetEvent(gameObject, "pointUp").Play();
 			snow.gameObject.particleEmitter.emit = false;	
 		}

@@ -183,7 +183,7 @@ public class baddieYibiki : MonoBehaviour {
 		baddieHitSound.Play();
 		health -= damage;
 		// Zero or negative health counts as dead.
-		if ( health < 1 ) 
+		if ( health < 1 && !shot ) 
 		{
 			// shot stops all movement in Update while the death effects play.
 			shot = true;
@@ -203,7 +203,7 @@ public class baddieYibiki : MonoBehaviour {
 		scoreKeeper someScript = target.GetComponent(typeof(scoreKeeper)) as scoreKeeper;
 		baddieHitSound.Play();
 		health -= damage;
-		if ( health < 1 ) 
+		if ( health < 1 && !shot ) 
 		{
 			shot = true;
 			Destroy(baddieTrigger);

@@ -61,7 +61,7 @@ public class bombguy : MonoBehaviour{
     // Checking health < 1 also handles overkill: health 1 hit for 3 gives -2.
     health -= damage;
     
-    if (health < 1)
+    if (health < 1 && !shot)
     {
     // Once set, shot stays true for the 0.1 s and 0.5 s delays that follow.
     shot = true;

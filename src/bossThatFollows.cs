@@ -204,7 +204,7 @@ public class bossThatFollows : MonoBehaviour
     baddieHitSound.Play();
     health -= damage;
     
-    if (health < 1)
+    if (health < 1 && !shot)
     {
     shot = true;
     // The trigger is removed immediately so the dying baddie can no longer affect the player
@@ -236,7 +236,7 @@ public class bossThatFollows : MonoBehaviour
     baddieHitSound.Play();
     health -= damage;
     
-    if (health < 1)
+    if (health < 1 && !shot)
     {
     shot = true;
     Destroy(baddieTrigger);

@@ -181,9 +181,10 @@ public class ezButtonsInGame : MonoBehaviour {
 		}
 		else if (gotoLevel == "22" && canNext == true) {
 			
-			// After level 22 this scene load is started, but the lines below still run and start
-			// the delayed load of "levelLoad".
+			// After level 22 the hub loads instead, so the saved level stays 22; the delayed load of
+			// "levelLoad" below ends with this scene.
 			Application.LoadLevel ("level100");
+			level = 22;
 		}
 		
 		// The next level is saved as text, matching the string comparisons above; with canNext

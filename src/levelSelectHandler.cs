@@ -77,6 +77,8 @@ public class levelSelectHandler : MonoBehaviour
 	
 	public int vdayHud;
 	
+	private Texture unlockedArt;
+	
 	public levelSelectHandler()
 	{
 		bg = 1;
@@ -89,6 +91,7 @@ public class levelSelectHandler : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start()
 	{
+		unlockedArt = gameObject.renderer.material.mainTexture;
 		loadCrap();
 		iCloudManager.keyValueStoreDidChangeEvent += oniCloudChange;
 		yield return new WaitForSeconds(2f);
@@ -123,12 +126,18 @@ public class levelSelectHandler : MonoBehaviour
 			gameObject.renderer.material.mainTexture = lockedArt;
 			paperClips.gameObject.SetActiveRecursively(false);
 		}
+		// A later load that finds the level open again (e.g. after an iCloud change) takes the lock
+		// art away and shows the paper clips.
+		else if (gameObject.renderer.material.mainTexture == lockedArt)
+		{
+			gameObject.renderer.material.mainTexture = unlockedArt;
+			paperClips.gameObject.SetActiveRecursively(true);
+		}
 		level = gotoLevel;
 		jigTotal = PlayerPrefs.GetInt("jigTotal");
-		blueCloud = P31Prefs.getInt("jigCloud");
+		blueCloud = P31Prefs.getInt("jigCloud" + level);
 		blueDScore = PlayerPrefs.GetInt("jigscore" + level);
-		// Same larger-wins rule for collectibles. The cloud key jigCloud has no level suffix,
-		// while the local key is per level.
+		// Same larger-wins rule for collectibles, the cloud key per level as the local one is.
 		if (blueCloud >= blueDScore)
 		{
 			blueDScore = blueCloud;

@@ -83,10 +83,10 @@ public class mineBoss : MonoBehaviour
     {
         baddieHitSound.Play();
         health -= damage;
-        if (health < 1)
+        if (health < 1 && !shot)
         {
             // shot and the trigger removal happen before any wait, so a second hit during the poof
-            // delay finds no trigger to collide with.
+            // delay does not start the death again.
             shot = true;
             Destroy(baddieTrigger);
             // A bomb enemy drops its armed bomb and is destroyed at once, skipping the shrink and
@@ -118,7 +118,7 @@ public class mineBoss : MonoBehaviour
         scoreKeeper someScript = (scoreKeeper) target.GetComponent(typeof (scoreKeeper));
         baddieHitSound.Play();
         health -= damage;
-        if (health < 1)
+        if (health < 1 && !shot)
         {
             shot = true;
             Destroy(baddieTrigger);
@@ -144,7 +144,7 @@ public class mineBoss : MonoBehaviour
         scoreKeeper someScript = (scoreKeeper) target.GetComponent(typeof (scoreKeeper));
         baddieHitSound.Play();
         health -= damage;
-        if (health < 1)
+        if (health < 1 && !shot)
         {
             shot = true;
             Destroy(baddieTrigger);

@@ -34,10 +34,11 @@ public class projectileSpawner : MonoBehaviour
 
     public virtual IEnumerator Shoot()
     {
-        // canShoot is only checked here, before the delayed wait, so two calls within that delay
-        // can both fire.
+        // canShoot is cleared before the delayed wait, so a second call within that delay does
+        // not fire again.
         if (canShoot)
         {
+            canShoot = false;
             if (animates)
             {
                 DragonSuitAnim attackScript = (DragonSuitAnim) target.GetComponent(typeof (DragonSuitAnim));
@@ -47,7 +48,6 @@ public class projectileSpawner : MonoBehaviour
             yield return new WaitForSeconds(delayed);
             shootSound.Play();
             GameObject clone2 = (GameObject) Instantiate(poof, transform.position, transform.rotation);
-            canShoot = false;
             StartCoroutine_Auto(blowFlames());
             Rigidbody clone = (Rigidbody) Instantiate(projectile, transform.position, transform.rotation);
             // Projectiles fly along the spawner's local right axis at blastSpeed units per second.

@@ -18,7 +18,10 @@ public class projectileTurret : MonoBehaviour
     {
         // Auto-fire turrets restart their timer every time they are enabled.
         if (autoFire)
+        {
+            dontShoot();
             shoot();
+        }
     }
 
     public virtual void shoot()

@@ -118,7 +118,7 @@ public class scoreKeeper : UnityEngine.MonoBehaviour
         gameHigh = UnityEngine.PlayerPrefs.GetInt("game high", gameHigh);
         jigTotal = UnityEngine.PlayerPrefs.GetInt("jigTotal");
         level = UnityEngine.PlayerPrefs.GetString("gotoLevel");
-        toggleButtons = UnityEngine.PlayerPrefs.GetInt("toggleButtons");
+        toggleButtons = UnityEngine.PlayerPrefs.GetInt("toggleButtons", toggleButtons);
         // The level number is parsed from the level string that names the stage, and it is used
         // for highest-level tracking.
         levelBeat = UnityScript.Lang.UnityBuiltins.parseInt(level);
@@ -497,6 +497,7 @@ public class scoreKeeper : UnityEngine.MonoBehaviour
         orbsEndGUI.text = RuntimeServices.op_Addition(string.Empty, 0);
         PauseMenu.needsPause = false;
         takeDamage = false;
+        levelComplete = true;
         UnityEngine.PlayerPrefs.SetInt(RuntimeServices.op_Addition("complete", level), 1);
         // With >=, saving an equal key count rewrites the same value, and a lower count never
         // overwrites the stored best.
@@ -625,8 +626,8 @@ public class scoreKeeper : UnityEngine.MonoBehaviour
 
     public virtual void death()
     {
-        // In the normal game, a second death after the level is complete is ignored. In the dragon
-        // game, death ends the run through beatLevel instead of showing a death menu.
+        // A death after the level is complete is ignored. In the dragon game, death ends the run
+        // through beatLevel instead of showing a death menu.
         if (!dragonGame && !levelComplete)
         {
             PauseMenu.needsPause = false;
@@ -655,7 +656,7 @@ public class scoreKeeper : UnityEngine.MonoBehaviour
                 menuDeath.SetActiveRecursively(true);
         }
 
-        if (dragonGame)
+        if (dragonGame && !levelComplete)
         {
             beatLevel();
             if (gameMusic)

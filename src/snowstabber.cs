@@ -147,7 +147,7 @@ public class snowstabber : MonoBehaviour {
 		
 		this.health = this.health - damage;
 		
-		if(this.health <1){
+		if(this.health <1 && !shot){
 			
 			// shot is set before the first yield, so Update stops moving the enemy during the 0.6s
 			// death sequence.

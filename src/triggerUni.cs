@@ -13,9 +13,10 @@ public class triggerUni : MonoBehaviour
 	
 	// Use this for initialization
 	void Start () {
-		// Both clips must be named "Take 001"; the second runs at double playSpeed.
+		// Both clips must be named "Take 001"; the second, if there is one, runs at double playSpeed.
 		thingToAnimate ["Take 001"].speed = playSpeed;
-		thingToAnimate2 ["Take 001"].speed = playSpeed * 2;
+		if (animTwo)
+			thingToAnimate2 ["Take 001"].speed = playSpeed * 2;
 	}
 	
 	void OnTriggerEnter (Collider other) {

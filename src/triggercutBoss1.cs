@@ -78,11 +78,11 @@ public class triggercutBoss1 : MonoBehaviour
 	IEnumerator bossMusicStart () {
 		GameObject gameMusic = GameObject.Find("gameMusic");
 		
-		// Boss music starts only if the level music object was found, so it never layers over it.
+		// The level music, if found, is removed so the boss music never layers over it.
 		if (gameMusic) {
 			Destroy(gameMusic);
-			bossMusic.Play();
 		}
+		bossMusic.Play();
 		
 		// The trigger removes itself cutTime + 3 seconds later, 4.1 by default, after the escort
 		// has ended.

@@ -79,7 +79,10 @@ public class CostumeTests : GameTest
         Run(1f);
         Assert.Equal(1.4f * 6 * 1.3f, dude.transform.position.x - x, 0);
         Assert.True(sled.snow.particleEmitter.emit);
-        Assert.True(Played(sled.gameObject, "pointDown") > 10);
+        // A tween plays once each time the sled lands or leaves the ground: once as the pickup
+        // comes (still grounded from the floor), then for the fall and the landing.
+        Assert.Equal(1, Played(sled.gameObject, "pointUp"));
+        Assert.Equal(2, Played(sled.gameObject, "pointDown"));
         player.nodragonCostume();
         Assert.Equal(1f, Time.timeScale);
         Assert.False(player.sledDude.active);

@@ -50,6 +50,24 @@ public class DamageTests : GameTest
     }
 
     [Fact]
+    public void In_the_dragon_game_death_ends_the_run_once()
+    {
+        var dude = Dude();
+        var score = dude.GetComponent<scoreKeeper>();
+        Run(0.1f);
+        score.setDragonGame();
+        score.orbsCurr = 2;
+        score.health = 1;
+        score.ApplyDamage(1);
+        Assert.True(score.menulevelComplete.active);
+        Run(3f);
+        Assert.Equal(20, score.score);
+        score.ApplyDamage(1);
+        Run(3f);
+        Assert.Equal(20, score.score);
+    }
+
+    [Fact]
     public void Hits_during_the_red_flash_are_ignored_and_death_waits_for_damage_to_be_on()
     {
         var dude = Dude();

@@ -46,6 +46,16 @@ public class EnemyTests : GameTest
         Touch(foot.gameObject, block);
         Run(4.3f);
         Assert.False(block);
+        // A second hit during the death delay kills and scores only once.
+        var boss = Baddie<bossThatFollows>(80);
+        boss.test = true;
+        Host.Tweens(boss.self, "shrink");
+        Step();
+        boss.SendMessage("snowball", 1);
+        boss.SendMessage("snowball", 1);
+        Run(0.7f);
+        Assert.False(boss);
+        Assert.Equal(200, score.score);
     }
 
     [Fact]

@@ -59,12 +59,19 @@ public class LevelSelectTests : GameTest
     {
         PlayerPrefs.SetInt("jigTotal", 2);
         var button = Button("3", 1, 5);
+        var art = button.renderer.material.mainTexture = new Texture();
         Step();
+        Assert.False(button.paperClips.active);
         button.levelButton();
         Step();
         Assert.Equal("", PlayerPrefs.GetString("gotoLevel"));
         iCloudManager.changeFromOtherDevice("highestCloud", 2);
-        iCloudManager.changeFromOtherDevice("jigCloud", 3);
+        Assert.Same(art, button.renderer.material.mainTexture);
+        Assert.True(button.paperClips.active);
+        // The cloud keys count per level.
+        iCloudManager.changeFromOtherDevice("jigCloud2", 2);
+        Assert.Equal("0/3", button.keysGUI.text);
+        iCloudManager.changeFromOtherDevice("jigCloud3", 3);
         Assert.Equal("3/3", button.keysGUI.text);
         button.levelButton();
         Step();

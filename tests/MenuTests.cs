@@ -43,7 +43,7 @@ public class MenuTests : GameTest
         Buttons().next();
         Step();
         Assert.Equal("level100", Application.loadedLevelName);
-        Assert.Equal("0", PlayerPrefs.GetString("gotoLevel"));
+        Assert.Equal("22", PlayerPrefs.GetString("gotoLevel"));
     }
 
     [Fact]

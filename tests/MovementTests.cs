@@ -17,6 +17,8 @@ public class MovementTests : GameTest
         Assert.InRange(dude.transform.position.x, 5.5f, 6.5f);
         Assert.Equal(7f, player.cameraScript.horOffset);
         Run(3f);
+        // With no saved setting the on-screen controls show once the level has faded in.
+        Assert.True(dude.GetComponent<scoreKeeper>().controls.active);
         Assert.Equal(dude.transform.position.x + 7, cam.transform.position.x, 1);
         Assert.Equal(dude.transform.position.y + 5, cam.transform.position.y, 1);
 

@@ -39,6 +39,11 @@ public class ProjectileTests : GameTest
         Assert.Equal(fired, Count("snowball(Clone)"));
         Run(2f);
         Assert.Equal(0, Count("snowball(Clone)"));
+        // An auto-fire turret switched off and on again keeps one timer.
+        turret.autoFire = true;
+        for (int i = 0; i < 2; i++) { turret.enabled = false; turret.enabled = true; }
+        Run(0.55f);
+        Assert.Equal(1, Count("snowball(Clone)"));
     }
 
     [Fact]
