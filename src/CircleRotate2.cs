@@ -5,7 +5,7 @@ public class CircleRotate2 : UnityEngine.MonoBehaviour {
     /// <summary>
     /// Down times -2 equals up at 2 degrees per second.
     /// </summary>
-    public virtual void Update() => transform.Rotate(UnityEngine.Vector3.down * UnityEngine.Time.deltaTime * (float)(-2));
+    public virtual void Update() => transform.Rotate(UnityEngine.Vector3.down * UnityEngine.Time.deltaTime * -2f);
     public virtual void Main() {
     }
 }

@@ -27,7 +27,7 @@ public class CurrencyTracker : UnityEngine.MonoBehaviour
         iCloudManager.keyValueStoreDidChangeEvent += oniCloudChange;
         yield return new UnityEngine.WaitForSeconds(4f);
         currency = P31Prefs.getInt("currency");
-        currencyGUI.text = RuntimeServices.op_Addition(string.Empty, (object)currency);
+        currencyGUI.text = RuntimeServices.op_Addition(string.Empty, currency);
     }
 
     public virtual void OnDestroy()
@@ -40,7 +40,7 @@ public class CurrencyTracker : UnityEngine.MonoBehaviour
     public virtual void oniCloudChange()
     {
         currency = P31Prefs.getInt("currency");
-        currencyGUI.text = RuntimeServices.op_Addition(string.Empty, (object)currency);
+        currencyGUI.text = RuntimeServices.op_Addition(string.Empty, currency);
     }
 
     public virtual void add1()
@@ -51,7 +51,7 @@ public class CurrencyTracker : UnityEngine.MonoBehaviour
         // checked makes overflow throw before the label or prefs are touched, so the saved balance
         // stays unchanged; int.MaxValue plus 1 throws.
         currency = checked(currency + 1);
-        currencyGUI.text = RuntimeServices.op_Addition(string.Empty, (object)currency);
+        currencyGUI.text = RuntimeServices.op_Addition(string.Empty, currency);
         P31Prefs.setInt("currency", currency);
     }
 
@@ -59,7 +59,7 @@ public class CurrencyTracker : UnityEngine.MonoBehaviour
     {
         currency = P31Prefs.getInt("currency");
         currency = checked(currency + 2);
-        currencyGUI.text = RuntimeServices.op_Addition(string.Empty, (object)currency);
+        currencyGUI.text = RuntimeServices.op_Addition(string.Empty, currency);
         P31Prefs.setInt("currency", currency);
     }
 
@@ -67,7 +67,7 @@ public class CurrencyTracker : UnityEngine.MonoBehaviour
     {
         currency = P31Prefs.getInt("currency");
         currency = checked(currency + 5);
-        currencyGUI.text = RuntimeServices.op_Addition(string.Empty, (object)currency);
+        currencyGUI.text = RuntimeServices.op_Addition(string.Empty, currency);
         P31Prefs.setInt("currency", currency);
     }
 
@@ -75,7 +75,7 @@ public class CurrencyTracker : UnityEngine.MonoBehaviour
     {
         currency = P31Prefs.getInt("currency");
         currency = checked(currency + 10);
-        currencyGUI.text = RuntimeServices.op_Addition(string.Empty, (object)currency);
+        currencyGUI.text = RuntimeServices.op_Addition(string.Empty, currency);
         P31Prefs.setInt("currency", currency);
     }
 
@@ -83,7 +83,7 @@ public class CurrencyTracker : UnityEngine.MonoBehaviour
     {
         currency = P31Prefs.getInt("currency");
         currency = checked(currency + 20);
-        currencyGUI.text = RuntimeServices.op_Addition(string.Empty, (object)currency);
+        currencyGUI.text = RuntimeServices.op_Addition(string.Empty, currency);
         P31Prefs.setInt("currency", currency);
     }
 
@@ -91,7 +91,7 @@ public class CurrencyTracker : UnityEngine.MonoBehaviour
     {
         currency = P31Prefs.getInt("currency");
         currency = checked(currency + 100);
-        currencyGUI.text = RuntimeServices.op_Addition(string.Empty, (object)currency);
+        currencyGUI.text = RuntimeServices.op_Addition(string.Empty, currency);
         P31Prefs.setInt("currency", currency);
     }
 
@@ -103,7 +103,7 @@ public class CurrencyTracker : UnityEngine.MonoBehaviour
         if (currency >= 1)
         {
             currency = checked(currency - 1);
-            currencyGUI.text = RuntimeServices.op_Addition(string.Empty, (object)currency);
+            currencyGUI.text = RuntimeServices.op_Addition(string.Empty, currency);
             P31Prefs.setInt("currency", currency);
         }
     }
@@ -114,7 +114,7 @@ public class CurrencyTracker : UnityEngine.MonoBehaviour
         if (currency >= 3)
         {
             currency = checked(currency - 3);
-            currencyGUI.text = RuntimeServices.op_Addition(string.Empty, (object)currency);
+            currencyGUI.text = RuntimeServices.op_Addition(string.Empty, currency);
             P31Prefs.setInt("currency", currency);
         }
     }
@@ -125,7 +125,7 @@ public class CurrencyTracker : UnityEngine.MonoBehaviour
         if (currency >= 5)
         {
             currency = checked(currency - 5);
-            currencyGUI.text = RuntimeServices.op_Addition(string.Empty, (object)currency);
+            currencyGUI.text = RuntimeServices.op_Addition(string.Empty, currency);
             P31Prefs.setInt("currency", currency);
         }
     }
@@ -136,7 +136,7 @@ public class CurrencyTracker : UnityEngine.MonoBehaviour
         if (currency >= 10)
         {
             currency = checked(currency - 10);
-            currencyGUI.text = RuntimeServices.op_Addition(string.Empty, (object)currency);
+            currencyGUI.text = RuntimeServices.op_Addition(string.Empty, currency);
             P31Prefs.setInt("currency", currency);
         }
     }
@@ -147,7 +147,7 @@ public class CurrencyTracker : UnityEngine.MonoBehaviour
         if (currency >= 20)
         {
             currency = checked(currency - 20);
-            currencyGUI.text = RuntimeServices.op_Addition(string.Empty, (object)currency);
+            currencyGUI.text = RuntimeServices.op_Addition(string.Empty, currency);
             P31Prefs.setInt("currency", currency);
         }
     }

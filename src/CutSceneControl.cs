@@ -61,7 +61,7 @@ public class CutSceneControl : MonoBehaviour
 	
 	public void moveRight()
 	{
-		PlatformController component = mainPlayer.GetComponent<PlatformController>() as PlatformController;
+		PlatformController component = mainPlayer.GetComponent<PlatformController>();
 		component.StartCoroutine(component.WalkRight1Seconds());
 	}
 	
@@ -76,7 +76,7 @@ public class CutSceneControl : MonoBehaviour
 	/// </summary>
 	public System.Collections.IEnumerator mutoidPop()
 	{
-		PlatformController platformController = mainPlayer.GetComponent<PlatformController>() as PlatformController;
+		PlatformController platformController = mainPlayer.GetComponent<PlatformController>();
 		this.mutoidAnim["idle"].wrapMode = UnityEngine.WrapMode.Loop;
 		this.mutoidAnim["run"].wrapMode = UnityEngine.WrapMode.Loop;
 		this.littleGuy.gameObject.SetActiveRecursively(false);

@@ -109,7 +109,7 @@ public class DragonSuitAnim : MonoBehaviour
 		if (character.velocity.x > 0.2f)
 		{
 			iTweenEvent.GetEvent(gameObject, "turnRight").Play();
-			shooter.gameObject.transform.eulerAngles = new Vector3((float)0, (float)0, (float)0);
+			shooter.gameObject.transform.eulerAngles = Vector3.zero;
 			facing = 0;
 		}	
 		if (character.velocity.x < (-0.2f))
@@ -133,13 +133,13 @@ public class DragonSuitAnim : MonoBehaviour
 		{
 			// facing 0 means right and 1 means left, as set above; any other value leaves the
 			// current clip playing.
-			if (facing == 0f)
+			if (facing == 0)
 			{
 				animationTarget.CrossFade("idle");
 			}
 			else
 			{
-				if (facing == 1f)
+				if (facing == 1)
 				{
 					animationTarget.CrossFade("idleleft");
 				}

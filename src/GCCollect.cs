@@ -69,7 +69,7 @@ public class GCCollect : MonoBehaviour
 			// currency.
 			if (goldButton && collectable)
 			{
-				CurrencyTracker component = currTracker.GetComponent<CurrencyTracker>() as CurrencyTracker;
+				CurrencyTracker component = currTracker.GetComponent<CurrencyTracker>();
 				component.add1();
 				GameObject alert = UnityEngine.Object.Instantiate(currAlert, transform.position, transform.rotation) as GameObject;
 				GameCenterBinding.reportAchievement("pm" + GCNumber, 100f);

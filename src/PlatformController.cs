@@ -117,7 +117,7 @@ public class PlatformController : MonoBehaviour
         character = (CharacterController)GetComponent(typeof(CharacterController));
         dragon.gameObject.SetActiveRecursively(false);
         animationTarget = monsterAnim;
-        yield return (object)new WaitForSeconds(1f);
+        yield return new WaitForSeconds(1f);
     }
 
     public virtual void zposReset()
@@ -170,7 +170,7 @@ public class PlatformController : MonoBehaviour
     /// </summary>
     public virtual IEnumerator makeChange()
     {
-        yield return (object)new WaitForSeconds(1f);
+        yield return new WaitForSeconds(1f);
         isChanging = false;
     }
 
@@ -205,7 +205,7 @@ public class PlatformController : MonoBehaviour
             coptor = false;
             playerType = 1;
             isSledding = true;
-            GameObject costumePoofer = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)costumePoof, transform.position, Quaternion.identity);
+            GameObject costumePoofer = (GameObject)UnityEngine.Object.Instantiate(costumePoof, transform.position, Quaternion.identity);
             dragon.gameObject.SetActiveRecursively(true);
             boxCoptor.gameObject.SetActiveRecursively(false);
             submarine.gameObject.SetActiveRecursively(false);
@@ -235,7 +235,7 @@ public class PlatformController : MonoBehaviour
             normalCam.enabled = true;
             sledCam.gameObject.SetActiveRecursively(false);
             noMoving = false;
-            GameObject costumePoofer = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)costumePoof, transform.position, Quaternion.identity);
+            GameObject costumePoofer = (GameObject)UnityEngine.Object.Instantiate(costumePoof, transform.position, Quaternion.identity);
             footBopper.gameObject.SetActiveRecursively(true);
             dragon.gameObject.SetActiveRecursively(false);
             boxCoptor.gameObject.SetActiveRecursively(false);
@@ -273,7 +273,7 @@ public class PlatformController : MonoBehaviour
             cameraScript.heightOffset = -1f;
             normalCam.enabled = false;
             sledCam.gameObject.SetActiveRecursively(true);
-            GameObject costumePoofer = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)costumePoof, transform.position, Quaternion.identity);
+            GameObject costumePoofer = (GameObject)UnityEngine.Object.Instantiate(costumePoof, transform.position, Quaternion.identity);
             dragon.gameObject.SetActiveRecursively(false);
             boxCoptor.gameObject.SetActiveRecursively(false);
             submarine.gameObject.SetActiveRecursively(false);
@@ -298,7 +298,7 @@ public class PlatformController : MonoBehaviour
         playerType = 2;
         Physics.gravity = new Vector3(0f, -1f, 0f);
         coptor = true;
-        GameObject costumePoofer = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)costumePoof, transform.position, Quaternion.identity);
+        GameObject costumePoofer = (GameObject)UnityEngine.Object.Instantiate(costumePoof, transform.position, Quaternion.identity);
         footBopper.gameObject.SetActiveRecursively(false);
         dragon.gameObject.SetActiveRecursively(false);
         submarine.gameObject.SetActiveRecursively(false);
@@ -316,7 +316,7 @@ public class PlatformController : MonoBehaviour
         playerType = 2;
         Physics.gravity = new Vector3(0f, -1f, 0f);
         coptor = true;
-        GameObject costumePoofer = (GameObject)UnityEngine.Object.Instantiate((UnityEngine.Object)costumePoof, transform.position, Quaternion.identity);
+        GameObject costumePoofer = (GameObject)UnityEngine.Object.Instantiate(costumePoof, transform.position, Quaternion.identity);
         footBopper.gameObject.SetActiveRecursively(false);
         dragon.gameObject.SetActiveRecursively(false);
         submarine.gameObject.SetActiveRecursively(true);
@@ -563,7 +563,7 @@ public class PlatformController : MonoBehaviour
     public virtual IEnumerator stopJump()
     {
         velocity.y = jumpSpeed * 0.2f;
-        yield return (object)new WaitForSeconds(0.2f);
+        yield return new WaitForSeconds(0.2f);
         velocity.y = 0f;
     }
 
@@ -581,13 +581,13 @@ public class PlatformController : MonoBehaviour
         cantMove();
         GameObject musicFinder1 = GameObject.Find("gameMusic");
         if (musicFinder1)
-            UnityEngine.Object.Destroy((UnityEngine.Object)musicFinder1);
+            UnityEngine.Object.Destroy(musicFinder1);
         GameObject musicFinder2 = GameObject.Find("soundKeyMusic");
         if (musicFinder2)
-            UnityEngine.Object.Destroy((UnityEngine.Object)musicFinder2);
+            UnityEngine.Object.Destroy(musicFinder2);
         GameObject musicFinder3 = GameObject.Find("bossMusic");
         if (musicFinder3)
-            UnityEngine.Object.Destroy((UnityEngine.Object)musicFinder3);
+            UnityEngine.Object.Destroy(musicFinder3);
         beatLevelSound.Play();
     }
 
@@ -618,7 +618,7 @@ public class PlatformController : MonoBehaviour
         makeJump();
         iTweenEvent.GetEvent(gameObject, "turnToStage").Play();
         iTweenEvent.GetEvent(gameObject, "endMove").Play();
-        yield return (object)new WaitForSeconds(2f);
+        yield return new WaitForSeconds(2f);
         animationGuy.Play("run");
     }
 
@@ -635,7 +635,7 @@ public class PlatformController : MonoBehaviour
         fireButton.SetActiveRecursively(false);
         animationGuy["run"].wrapMode = WrapMode.Loop;
         animationGuy.Play("run");
-        yield return (object)new WaitForSeconds(3f);
+        yield return new WaitForSeconds(3f);
         animationGuy.Play("idle");
     }
 

@@ -26,7 +26,7 @@ public class activateBaddie : MonoBehaviour
             if (cannon)
                 baddie.BroadcastMessage("shoot");
             if (!canDeact)
-                UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+                UnityEngine.Object.Destroy(gameObject);
         }
     }
 
@@ -43,7 +43,7 @@ public class activateBaddie : MonoBehaviour
         }
         // A collider tagged "destroyer" removes this trigger when it leaves it.
         if (other.gameObject.CompareTag("destroyer"))
-            UnityEngine.Object.Destroy((UnityEngine.Object)gameObject);
+            UnityEngine.Object.Destroy(gameObject);
     }
 
     public virtual void Main()

@@ -31,7 +31,7 @@ public class introScroller : MonoBehaviour
 		{
 			// Moves up scrollSpeed units per second; inside FixedUpdate, Time.deltaTime gives the
 			// fixed step.
-			transform.position = transform.position + Vector3.up * (float)scrollSpeed * Time.deltaTime;
+			transform.position = transform.position + Vector3.up * scrollSpeed * Time.deltaTime;
 		}
 	}
 }

@@ -18,7 +18,7 @@ public class ResizeHud : MonoBehaviour
             // Integer division: width over height is 1 for any aspect between 1:1 and just under
             // 2:1. For example, 1920/1080 gives 1, so all four checks match together and each sets
             // x to 1.05.
-            if (Screen.width / (int)Screen.height == 1)
+            if (Screen.width / Screen.height == 1)
             {
                 Vector3 local1 = transform.localPosition;
                 float num1;
@@ -26,7 +26,7 @@ public class ResizeHud : MonoBehaviour
                 transform.localPosition = local1;
                 Debug.Log("5x4");
             }
-            if (Screen.width / (int)Screen.height == 1)
+            if (Screen.width / Screen.height == 1)
             {
                 Vector3 local2 = transform.localPosition;
                 float num2;
@@ -34,7 +34,7 @@ public class ResizeHud : MonoBehaviour
                 transform.localPosition = local2;
                 Debug.Log("4x3");
             }
-            if (Screen.width / (int)Screen.height == 1)
+            if (Screen.width / Screen.height == 1)
             {
                 Vector3 local3 = transform.localPosition;
                 float num3;
@@ -42,7 +42,7 @@ public class ResizeHud : MonoBehaviour
                 transform.localPosition = local3;
                 Debug.Log("16x10");
             }
-            if (Screen.width / (int)Screen.height == 1)
+            if (Screen.width / Screen.height == 1)
             {
                 Vector3 local4 = transform.localPosition;
                 float num4;

@@ -83,7 +83,7 @@ public class swipeYcontroller : MonoBehaviour
                 // z equals moveOff when the item sits exactly at smoothValue and falls linearly to
                 // moveOff × (1 - moveOn) at distance moveOn. With moveOff 1, moveOn 1 and distance
                 // 0.25, z = 0.75.
-                float zPos = moveOff * (1 - Mathf.Clamp(Mathf.Abs(((float)i) - swipeCtrl.smoothValue), 0, moveOn));
+                float zPos = moveOff * (1 - Mathf.Clamp(Mathf.Abs(i - swipeCtrl.smoothValue), 0, moveOn));
                 Vector3 zPosition = obj[i].position;
                 zPosition.z = zPos;
                 obj[i].position = zPosition;
