@@ -165,16 +165,14 @@ public class DragonSuitAnim : MonoBehaviour
 	{
 		if (takeDamage)
 		{
-			float alpha = 0.3f;
 			Color color = charMesh.transform.renderer.material.color;
-			color.a = alpha;
+			color.a = 0.3f;
 			charMesh.transform.renderer.material.color = color;
 			takeDamage = false;
 			yield return new WaitForSeconds(1f);
 			takeDamage = true;
-			int alpha2 = 1;
 			Color color2 = charMesh.transform.renderer.material.color;
-			color2.a = alpha2;
+			color2.a = 1f;
 			charMesh.transform.renderer.material.color = color2;
 		}
 	}

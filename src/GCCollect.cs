@@ -42,21 +42,17 @@ public class GCCollect : MonoBehaviour
 			collectable = false;
 			Present.isUsed();
 			GameCenterBinding.reportAchievement("pm" + GCNumber, 100f);
-			float r = 0f;
 			Color color = buttTexture.gameObject.renderer.material.color;
-			color.r = r;
+			color.r = 0f;
 			buttTexture.gameObject.renderer.material.color = color;
-			float g = 0.5f;
 			Color color2 = buttTexture.gameObject.renderer.material.color;
-			color2.g = g;
+			color2.g = 0.5f;
 			buttTexture.gameObject.renderer.material.color = color2;
-			int b = 1;
 			Color color3 = buttTexture.gameObject.renderer.material.color;
-			color3.b = b;
+			color3.b = 1f;
 			buttTexture.gameObject.renderer.material.color = color3;
-			float alpha = 0.5f;
 			Color color4 = buttTexture.gameObject.renderer.material.color;
-			color4.a = alpha;
+			color4.a = 0.5f;
 			buttTexture.gameObject.renderer.material.color = color4;
 		}
 	}

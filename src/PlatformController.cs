@@ -205,7 +205,7 @@ public class PlatformController : MonoBehaviour
             coptor = false;
             playerType = 1;
             isSledding = true;
-            GameObject costumePoofer = (GameObject)UnityEngine.Object.Instantiate(costumePoof, transform.position, Quaternion.identity);
+            UnityEngine.Object.Instantiate(costumePoof, transform.position, Quaternion.identity);
             dragon.gameObject.SetActiveRecursively(true);
             boxCoptor.gameObject.SetActiveRecursively(false);
             submarine.gameObject.SetActiveRecursively(false);
@@ -235,7 +235,7 @@ public class PlatformController : MonoBehaviour
             normalCam.enabled = true;
             sledCam.gameObject.SetActiveRecursively(false);
             noMoving = false;
-            GameObject costumePoofer = (GameObject)UnityEngine.Object.Instantiate(costumePoof, transform.position, Quaternion.identity);
+            UnityEngine.Object.Instantiate(costumePoof, transform.position, Quaternion.identity);
             footBopper.gameObject.SetActiveRecursively(true);
             dragon.gameObject.SetActiveRecursively(false);
             boxCoptor.gameObject.SetActiveRecursively(false);
@@ -273,7 +273,7 @@ public class PlatformController : MonoBehaviour
             cameraScript.heightOffset = -1f;
             normalCam.enabled = false;
             sledCam.gameObject.SetActiveRecursively(true);
-            GameObject costumePoofer = (GameObject)UnityEngine.Object.Instantiate(costumePoof, transform.position, Quaternion.identity);
+            UnityEngine.Object.Instantiate(costumePoof, transform.position, Quaternion.identity);
             dragon.gameObject.SetActiveRecursively(false);
             boxCoptor.gameObject.SetActiveRecursively(false);
             submarine.gameObject.SetActiveRecursively(false);
@@ -298,7 +298,7 @@ public class PlatformController : MonoBehaviour
         playerType = 2;
         Physics.gravity = new Vector3(0f, -1f, 0f);
         coptor = true;
-        GameObject costumePoofer = (GameObject)UnityEngine.Object.Instantiate(costumePoof, transform.position, Quaternion.identity);
+        UnityEngine.Object.Instantiate(costumePoof, transform.position, Quaternion.identity);
         footBopper.gameObject.SetActiveRecursively(false);
         dragon.gameObject.SetActiveRecursively(false);
         submarine.gameObject.SetActiveRecursively(false);
@@ -316,7 +316,7 @@ public class PlatformController : MonoBehaviour
         playerType = 2;
         Physics.gravity = new Vector3(0f, -1f, 0f);
         coptor = true;
-        GameObject costumePoofer = (GameObject)UnityEngine.Object.Instantiate(costumePoof, transform.position, Quaternion.identity);
+        UnityEngine.Object.Instantiate(costumePoof, transform.position, Quaternion.identity);
         footBopper.gameObject.SetActiveRecursively(false);
         dragon.gameObject.SetActiveRecursively(false);
         submarine.gameObject.SetActiveRecursively(true);
@@ -395,12 +395,9 @@ public class PlatformController : MonoBehaviour
             {
                 velocity.y = jumpSpeed;
                 // Snaps z to the stored depth so the player stays on the current teleport plane.
-                int zelse = zpos;
-                Vector3 likeit = transform.position;
-                float num;
-                likeit.z = num = (float)zelse;
-                Vector3 vector;
-                transform.position = vector = likeit;
+                Vector3 position = transform.position;
+                position.z = zpos;
+                transform.position = position;
                 jumpSound.Play();
                 isJumping = true;
             }
@@ -422,8 +419,6 @@ public class PlatformController : MonoBehaviour
 
     public virtual void Update()
     {
-        // Always true; grounded gravity is applied only while waterjump is set.
-        bool seamlessBomb = true;
         if (!noMoving)
         {
             if (!coptor)
@@ -439,12 +434,9 @@ public class PlatformController : MonoBehaviour
             if (coptor)
             {
                 movement = new Vector3(stick.position.x * forwardSpeed, stick.position.y * forwardSpeed, 0f);
-                int z = zpos;
-                Vector3 vect1 = transform.position;
-                float num1;
-                vect1.z = num1 = (float)z;
-                Vector3 vector1;
-                transform.position = vector1 = vect1;
+                Vector3 position = transform.position;
+                position.z = zpos;
+                transform.position = position;
             }
         }
         // Keyboard input overrides the stick's horizontal movement and uses howFast as its speed,
@@ -473,16 +465,13 @@ public class PlatformController : MonoBehaviour
         if (coptor && keyboardEnabled)
         {
             movement = new Vector3(Input.GetAxisRaw("Horizontal") * forwardSpeed, Input.GetAxisRaw("Vertical") * forwardSpeed, 0f);
-            int z = zpos;
-            Vector3 vect1 = transform.position;
-            float num1;
-            vect1.z = num1 = (float)z;
-            Vector3 vector1;
-            transform.position = vector1 = vect1;
+            Vector3 position = transform.position;
+            position.z = zpos;
+            transform.position = position;
         }
         if (Input.GetButtonDown("Jump") && keyboardEnabled)
             jump();
-        if (!character.isGrounded || waterjump == seamlessBomb)
+        if (!character.isGrounded || waterjump)
         {
             // Airborne gravity is doubled. With gravity -20 at 60 fps, each frame subtracts about
             // 0.67 from velocity.y. Horizontal control in the air is scaled by inAirMultiplier,

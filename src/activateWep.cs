@@ -22,10 +22,9 @@ public class activateWep : MonoBehaviour {
 	public virtual void  OnTriggerEnter ( Collider other  ){
 		// Every player entry plays the wiggle. Only a bouncer also fires the turret on shooter and
 		// plays the grow sound, and it does so on every entry.
-		var t = true;
 		if (other.gameObject.CompareTag("Player")){
 				iTweenEvent.GetEvent(itemToWiggle, "mushpop").Play();
-		if (bouncer == t){
+		if (bouncer){
 			target = GameObject.Find("dude");
 			// Throws if shooter lacks a projectileTurret.
 			projectileTurret wep = (projectileTurret)shooter.GetComponent(typeof(projectileTurret));

@@ -27,14 +27,12 @@ public class bombSpawn : MonoBehaviour {
 	
 	 public void OnTriggerEnter ( Collider other ) 
 	{
-		var boom = true;
 		if (other.gameObject.CompareTag("Player"))
 		{
 			// The wiggle plays on every player entry, even when no enemy spawns.
 			iTweenEvent.GetEvent( itemToWiggle , "mushpop" ).Play(); 
 			
-		// boom is always true, so this only tests bouncer.
-		if (bouncer == boom)
+		if (bouncer)
 		{
 			target = GameObject.Find("dude");
 			// canShoot limits this to one spawn until makeTrue sets it back to true 3 s after it

@@ -10,20 +10,19 @@ public GameObject Boss;
 	void OnTriggerEnter(Collider other) {
 		// Only the first true flag in the order far, near, middle, shoot is acted on; if all are
 		// false a baddie entering does nothing.
-		bool b=true;
 		if (other.gameObject.CompareTag ("baddie")) {
 			Debug.Log("hit");
-			if (far== b){
+			if (far){
 				other.gameObject.SendMessage("far" ,SendMessageOptions.RequireReceiver);
 			}
-			else if (near==b){
+			else if (near){
 				other.gameObject.SendMessage("reset" ,SendMessageOptions.RequireReceiver);
 			}
-			else if (middle==b){
+			else if (middle){
 				// A middle trigger sends the same "far" message as a far trigger.
 				other.gameObject.SendMessage("far" ,SendMessageOptions.RequireReceiver);
 			}
-			else if (shoot==b){
+			else if (shoot){
 				// Needs bossShooter to carry a bossCannon component, otherwise bcannon is null and
 				// the call throws.
 				bossCannon bcannon = (bossCannon) bossShooter.GetComponent(typeof(bossCannon));

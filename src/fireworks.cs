@@ -38,6 +38,6 @@ public class fireworks : MonoBehaviour
 	/// </summary>
 	public virtual void shootFirework()
 	{
-		GameObject gameObject = (GameObject)UnityEngine.Object.Instantiate(fireW1, transform.position, Quaternion.identity);
+		UnityEngine.Object.Instantiate(fireW1, transform.position, Quaternion.identity);
 	}
 }

@@ -28,9 +28,8 @@ public class portal : MonoBehaviour
 	public void OnTriggerEnter (Collider other)
 	{
 		
-		// on is always true, so each check just tests whether that port flag is set. Several flags
-		// call several transports in order.
-		bool on = true;
+		// Each set port flag calls its transport, so several flags call several transports in
+		// order.
 		
 		if(other.gameObject.CompareTag("Player"))
 		{
@@ -45,27 +44,27 @@ public class portal : MonoBehaviour
 			
 			}
 			
-			if(port1 == on){
+			if(port1){
 				script.transport1();
 			}
 		
-			if(port2 == on){
+			if(port2){
 				script.transport2();
 			}
 			
-			if(port3 == on){
+			if(port3){
 				script.transport3();
 			}
 			
-			if(port4 == on){
+			if(port4){
 				script.transport4();
 			}
 			
-			if(port5 == on){
+			if(port5){
 				script.transport5();
 			}
 			
-			if(port6 == on){
+			if(port6){
 				script.transport6();
 			}
 			

@@ -28,7 +28,6 @@ public class present : MonoBehaviour
     /// </summary>
     public virtual IEnumerator OnTriggerEnter(Collider other)
     {
-        var truevar = true;
         if (other.gameObject.CompareTag("Player"))
         {
             if (!used)
@@ -49,7 +48,7 @@ public class present : MonoBehaviour
                 OpenParts.particleEmitter.emit = true;
             }
             //bouncer mat
-            if (bouncer == truevar)
+            if (bouncer)
             {
                 target = GameObject.Find("dude");
                 var bounceScript = (PlatformController)target.GetComponent(typeof(PlatformController));

@@ -20,34 +20,30 @@ public class ResizeHud : MonoBehaviour
             // x to 1.05.
             if (Screen.width / Screen.height == 1)
             {
-                Vector3 local1 = transform.localPosition;
-                float num1;
-                local1.x = num1 = 1.05f;
-                transform.localPosition = local1;
+                Vector3 position = transform.localPosition;
+                position.x = 1.05f;
+                transform.localPosition = position;
                 Debug.Log("5x4");
             }
             if (Screen.width / Screen.height == 1)
             {
-                Vector3 local2 = transform.localPosition;
-                float num2;
-                local2.x = num2 = 1.05f;
-                transform.localPosition = local2;
+                Vector3 position = transform.localPosition;
+                position.x = 1.05f;
+                transform.localPosition = position;
                 Debug.Log("4x3");
             }
             if (Screen.width / Screen.height == 1)
             {
-                Vector3 local3 = transform.localPosition;
-                float num3;
-                local3.x = num3 = 1.05f;
-                transform.localPosition = local3;
+                Vector3 position = transform.localPosition;
+                position.x = 1.05f;
+                transform.localPosition = position;
                 Debug.Log("16x10");
             }
             if (Screen.width / Screen.height == 1)
             {
-                Vector3 local4 = transform.localPosition;
-                float num4;
-                local4.x = num4 = 1.05f;
-                transform.localPosition = local4;
+                Vector3 position = transform.localPosition;
+                position.x = 1.05f;
+                transform.localPosition = position;
                 Debug.Log("16x9");
             }
         }

@@ -525,12 +525,10 @@ public class scoreKeeper : UnityEngine.MonoBehaviour
         {
             stageHighGUI.gameObject.SetActiveRecursively(true);
             UnityEngine.Color color = keysBonus.gameObject.renderer.material.color;
-            float a = 0;
-            color.a = a;
-            UnityEngine.Color color2;
+            color.a = 0f;
             // The key-bonus text is made fully transparent, because keys do not apply in the
             // dragon game.
-            keysBonus.gameObject.renderer.material.color = color2 = color;
+            keysBonus.gameObject.renderer.material.color = color;
             endTextureBG.gameObject.renderer.material.mainTexture = dragonTotals;
         }
     }

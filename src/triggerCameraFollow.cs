@@ -12,14 +12,13 @@ public class triggerCameraFollow : MonoBehaviour
     /// </summary>
     public virtual void OnTriggerEnter(Collider other)
     {
-        var truevar = true;
         if (other.gameObject.CompareTag("Player"))
         {
             target = GameObject.Find("cam2");
             var script2 = (cameraWithYoffset)target.GetComponent(typeof(cameraWithYoffset));
-            if (cameraFollow1 == truevar) script2.followPlatform1();
-            if (cameraFollow2 == truevar) script2.followPlatform2();
-            if (cameraFollow3 == truevar) script2.followPlatform3();
+            if (cameraFollow1) script2.followPlatform1();
+            if (cameraFollow2) script2.followPlatform2();
+            if (cameraFollow3) script2.followPlatform3();
         }
     }
 }

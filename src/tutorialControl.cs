@@ -70,12 +70,11 @@ public class tutorialControl : MonoBehaviour
 	public void OnTriggerEnter(Collider other)
 	{
 		// Only a bouncer mushroom opens the tutorial. Others just wiggle.
-		var gzoom = true;
 		if(other.gameObject.CompareTag("Player"))
 		{
 			iTweenEvent.GetEvent(itemToWiggle, "mushpop").Play();
 
-			if(bouncer == gzoom){				
+			if(bouncer){				
 					target = GameObject.Find("dude");
 					StartCoroutine(activate());		
 					}	

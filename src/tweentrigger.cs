@@ -18,7 +18,6 @@ public class tweentrigger : MonoBehaviour
 	
 	public void OnTriggerEnter(Collider other)
 	{
-		var gzoom = true;
 		if(other.gameObject.CompareTag("Player"))
 		{
 			iTweenEvent.GetEvent(itemToWiggle, "mushpop").Play();
@@ -27,7 +26,7 @@ public class tweentrigger : MonoBehaviour
 				// Points, the particle poof and checkpoint saves happen once per trigger. Bounce
 				// boosts below repeat on every entry.
 				if(!used){
-					if(bouncer != gzoom){				
+					if(!bouncer){				
 							target = GameObject.Find("dude");
 							scoreKeeper scoreScript = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
 							scoreScript.tenPoints();
@@ -37,8 +36,8 @@ public class tweentrigger : MonoBehaviour
 							used = true;
 							// Checkpoint value 1 is normal and 2 is boss. If both flags are set,
 							// the boss value wins because it is written last.
-							if(checkPoint == gzoom) PlayerPrefs.SetInt("checkPointSave", 1);	
-							if(checkPointBoss == gzoom){
+							if(checkPoint) PlayerPrefs.SetInt("checkPointSave", 1);	
+							if(checkPointBoss){
 								PlayerPrefs.SetInt("checkPointSave", 2);
 								scoreKeeper scoreScriptRestart = (scoreKeeper)target.GetComponent(typeof(scoreKeeper));
 								scoreScript.saveStatsRestart();
@@ -48,13 +47,13 @@ public class tweentrigger : MonoBehaviour
 				}
 				}					
 				// Jump boosts apply on every entry, whatever the value of used.
-				if(bouncer == gzoom){				
+				if(bouncer){				
 					target = GameObject.Find("dude");
 					PlatformController platformControlBounce = (PlatformController)target.GetComponent(typeof(PlatformController));
 					platformControlBounce.makeJumpBig();
 					growSound.Play();	
 					}
-					if(bouncerHuge == gzoom){				
+					if(bouncerHuge){				
 					target = GameObject.Find("dude");
 					PlatformController platformControlBounceHuge = (PlatformController)target.GetComponent(typeof(PlatformController));
 					platformControlBounceHuge.makeJumpBigHuge();
