@@ -119,11 +119,11 @@ public class DragonSuitAnim : MonoBehaviour
 			facing = 1;
 		}
 		Vector3 velocity = character.velocity;
-		Vector3 temp = velocity;
-		temp.y = 0f;
+		Vector3 horizontal = velocity;
+		horizontal.y = 0f;
 		// Only horizontal speed decides walk or idle, so falling or jumping straight up still
 		// counts as idle.
-		float speed = temp.magnitude;
+		float speed = horizontal.magnitude;
 		float upvelocity = Vector3.Dot(thisTransform.up, velocity);
 		if (speed > 0f)
 		{

@@ -336,50 +336,50 @@ public class PlatformController : MonoBehaviour
     /// </summary>
     public virtual void transport1()
     {
-        GameObject oddJobSpawn = GameObject.Find("portSpawn1");
-        transform.position = oddJobSpawn.transform.position;
+        GameObject portSpawn = GameObject.Find("portSpawn1");
+        transform.position = portSpawn.transform.position;
         warpSound.Play();
-        zpos = (int)oddJobSpawn.transform.position.z;
+        zpos = (int)portSpawn.transform.position.z;
     }
 
     public virtual void transport2()
     {
-        GameObject oddJobSpawn = GameObject.Find("portSpawn2");
-        transform.position = oddJobSpawn.transform.position;
+        GameObject portSpawn = GameObject.Find("portSpawn2");
+        transform.position = portSpawn.transform.position;
         warpSound.Play();
-        zpos = (int)oddJobSpawn.transform.position.z;
+        zpos = (int)portSpawn.transform.position.z;
     }
 
     public virtual void transport3()
     {
-        GameObject oddJobSpawn = GameObject.Find("portSpawn3");
-        transform.position = oddJobSpawn.transform.position;
+        GameObject portSpawn = GameObject.Find("portSpawn3");
+        transform.position = portSpawn.transform.position;
         warpSound.Play();
-        zpos = (int)oddJobSpawn.transform.position.z;
+        zpos = (int)portSpawn.transform.position.z;
     }
 
     public virtual void transport4()
     {
-        GameObject oddJobSpawn = GameObject.Find("portSpawn4");
-        transform.position = oddJobSpawn.transform.position;
+        GameObject portSpawn = GameObject.Find("portSpawn4");
+        transform.position = portSpawn.transform.position;
         warpSound.Play();
-        zpos = (int)oddJobSpawn.transform.position.z;
+        zpos = (int)portSpawn.transform.position.z;
     }
 
     public virtual void transport5()
     {
-        GameObject oddJobSpawn = GameObject.Find("portSpawn5");
-        transform.position = oddJobSpawn.transform.position;
+        GameObject portSpawn = GameObject.Find("portSpawn5");
+        transform.position = portSpawn.transform.position;
         warpSound.Play();
-        zpos = (int)oddJobSpawn.transform.position.z;
+        zpos = (int)portSpawn.transform.position.z;
     }
 
     public virtual void transport6()
     {
-        GameObject oddJobSpawn = GameObject.Find("portSpawn6");
-        transform.position = oddJobSpawn.transform.position;
+        GameObject portSpawn = GameObject.Find("portSpawn6");
+        transform.position = portSpawn.transform.position;
         warpSound.Play();
-        zpos = (int)oddJobSpawn.transform.position.z;
+        zpos = (int)portSpawn.transform.position.z;
     }
 
     /// <summary>

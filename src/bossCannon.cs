@@ -17,10 +17,10 @@ public class bossCannon : UnityEngine.MonoBehaviour
 
     public virtual void shoot()
     {
-        UnityEngine.Rigidbody rigidbody = (UnityEngine.Rigidbody)UnityEngine.Object.Instantiate(projectile, transform.position, transform.rotation);
+        UnityEngine.Rigidbody clone = (UnityEngine.Rigidbody)UnityEngine.Object.Instantiate(projectile, transform.position, transform.rotation);
         // Local right axis scaled by shootSpeed, turned to world space; e.g. shootSpeed 0.5 gives
         // 0.5 units per second along the cannon's right.
-        rigidbody.velocity = transform.TransformDirection(UnityEngine.Vector3.right * shootSpeed);
+        clone.velocity = transform.TransformDirection(UnityEngine.Vector3.right * shootSpeed);
         // The puff spawns at the cannon's own position and rotation, where the projectile starts.
         UnityEngine.Object.Instantiate(poof, transform.position, transform.rotation);
     }

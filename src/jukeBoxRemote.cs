@@ -21,8 +21,8 @@ public class jukeBoxRemote : MonoBehaviour
 	{
 		if (songNumber != 0)
 		{
-			GameObject gameObject = GameObject.Find("jukeBox");
-			jukeBox component = (jukeBox)gameObject.GetComponent(typeof(jukeBox));
+			GameObject jukeBoxObject = GameObject.Find("jukeBox");
+			jukeBox component = (jukeBox)jukeBoxObject.GetComponent(typeof(jukeBox));
 			if (songNumber == 1)
 			{
 				component.s1();

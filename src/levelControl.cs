@@ -75,8 +75,8 @@ public class levelControl : MonoBehaviour
 	/// </summary>
 	public virtual void levelLoad()
 	{
-		GameObject gameObject = GameObject.Find("fader");
-		iTweenEvent.GetEvent(gameObject, "fadeOut").Play();
+		GameObject fader = GameObject.Find("fader");
+		iTweenEvent.GetEvent(fader, "fadeOut").Play();
 		gotoLevel = PlayerPrefs.GetString("gotoLevel");
 		PlayerPrefs.SetInt("checkPointSave", 0);
 		new WaitForSeconds(1f);

@@ -175,7 +175,7 @@ public class mineBoss : MonoBehaviour
         shot = true;
         if (bomb)
         {
-            GameObject a = (GameObject) Instantiate(armedBomb, transform.position, Quaternion.identity);
+            GameObject bombSpawn = (GameObject) Instantiate(armedBomb, transform.position, Quaternion.identity);
         }
         Destroy(gameObject);
     }
