@@ -4,7 +4,7 @@ using Xunit;
 public class AmbientTests : GameTest
 {
     [Fact]
-    public void Job23_wheels_turn_textures_scroll_lights_flicker_and_dim_and_fireworks_repeat()
+    public void Wheels_turn_textures_scroll_lights_flicker_and_dim_and_fireworks_repeat()
     {
         var wheel = Add<CircleRotate1>("wheel");
         var slow = Add<CircleRotate2>("slowWheel");

@@ -19,7 +19,7 @@ public class BossTests : GameTest
     }
 
     [Fact]
-    public void Job17_the_boss_cutscene_frames_the_boss_starts_its_health_and_music_and_hits_end_the_fight()
+    public void The_boss_cutscene_frames_the_boss_starts_its_health_and_music_and_hits_end_the_fight()
     {
         var dude = Dude();
         var player = dude.GetComponent<PlatformController>();

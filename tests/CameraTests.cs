@@ -4,7 +4,7 @@ using Xunit;
 public class CameraTests : GameTest
 {
     [Fact]
-    public void Job18_camera_triggers_switch_what_cam2_follows_and_the_scroller_makes_it_climb()
+    public void Camera_triggers_switch_what_cam2_follows_and_the_scroller_makes_it_climb()
     {
         var dude = Dude();
         var cam = GameObject.Find("cam2").GetComponent<cameraWithYoffset>();

@@ -11,7 +11,7 @@ public class CostumeTests : GameTest
     }
 
     [Fact]
-    public void Job06_the_dragon_suit_comes_with_its_fire_and_the_power_down_takes_it_off()
+    public void The_dragon_suit_comes_with_its_fire_and_the_power_down_takes_it_off()
     {
         var dude = Dude();
         var player = dude.GetComponent<PlatformController>();

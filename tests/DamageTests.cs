@@ -4,7 +4,7 @@ using Xunit;
 public class DamageTests : GameTest
 {
     [Fact]
-    public void Job08_hits_take_hearts_until_the_player_dies_and_the_death_menu_shows()
+    public void Hits_take_hearts_until_the_player_dies_and_the_death_menu_shows()
     {
         var dude = Dude();
         var score = dude.GetComponent<scoreKeeper>();

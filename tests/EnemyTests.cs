@@ -11,7 +11,7 @@ public class EnemyTests : GameTest
     }
 
     [Fact]
-    public void Job13_a_baddie_wakes_follows_the_player_and_a_stomp_kills_it_for_points()
+    public void A_baddie_wakes_follows_the_player_and_a_stomp_kills_it_for_points()
     {
         var dude = Dude();
         var score = dude.GetComponent<scoreKeeper>();

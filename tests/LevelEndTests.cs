@@ -4,7 +4,7 @@ using Xunit;
 public class LevelEndTests : GameTest
 {
     [Fact]
-    public void Job09_the_end_triggers_stage_the_player_count_the_orbs_and_save_the_progress()
+    public void The_end_triggers_stage_the_player_count_the_orbs_and_save_the_progress()
     {
         var dude = Dude();
         var player = dude.GetComponent<PlatformController>();

@@ -16,7 +16,7 @@ public class LevelSelectTests : GameTest
     }
 
     [Fact]
-    public void Job04_a_level_button_shows_the_best_progress_and_loads_when_enough_keys_are_held()
+    public void A_level_button_shows_the_best_progress_and_loads_when_enough_keys_are_held()
     {
         Engine.AddScene("levelLoad", () => { });
         PlayerPrefs.SetInt("highestBeat", 1);

@@ -12,7 +12,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job10_next_goes_on_to_the_following_level_with_its_background()
+    public void Next_goes_on_to_the_following_level_with_its_background()
     {
         Engine.AddScene("levelLoad", () => { });
         PlayerPrefs.SetString("gotoLevel", "4");
@@ -71,7 +71,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job11_escape_pauses_with_the_menu_and_ticks_and_resume_plays_on()
+    public void Escape_pauses_with_the_menu_and_ticks_and_resume_plays_on()
     {
         var dude = Dude();
         var pause = GameObject.Find("pauseMenu").GetComponent<pauseMenu>();
@@ -161,7 +161,7 @@ public class MenuTests : GameTest
     }
 
     [Fact]
-    public void Job12_currency_adds_spends_refuses_and_follows_the_cloud()
+    public void Currency_adds_spends_refuses_and_follows_the_cloud()
     {
         var tracker = Wired<CurrencyTracker>("currecnyTracker");
         P31Prefs.setInt("currency", 4);

@@ -4,7 +4,7 @@ using Xunit;
 public class MovementTests : GameTest
 {
     [Fact]
-    public void Job05_the_player_walks_jumps_and_the_camera_follows_with_its_lead()
+    public void The_player_walks_jumps_and_the_camera_follows_with_its_lead()
     {
         var dude = Dude();
         var player = dude.GetComponent<PlatformController>();

@@ -4,7 +4,7 @@ using Xunit;
 public class PickupTests : GameTest
 {
     [Fact]
-    public void Job07_candy_presents_boxes_and_mushrooms_score_once_each()
+    public void Candy_presents_boxes_and_mushrooms_score_once_each()
     {
         var dude = Dude();
         var score = dude.GetComponent<scoreKeeper>();

@@ -4,7 +4,7 @@ using Xunit;
 public class MusicTests : GameTest
 {
     [Fact]
-    public void Job20_the_jukebox_keeps_one_song_across_scenes_as_each_scene_asks()
+    public void The_jukebox_keeps_one_song_across_scenes_as_each_scene_asks()
     {
         Engine.AddScene("menu", () => { Add<menumusic>("menuMusic"); Add<jukeBoxRemote>("remote").songNumber = 3; });
         Engine.AddScene("level", () =>
@@ -36,7 +36,7 @@ public class MusicTests : GameTest
 public class ControlLayoutTests : GameTest
 {
     [Fact]
-    public void Job21_saved_control_offsets_place_the_stick_from_where_it_started_frame_after_frame()
+    public void Saved_control_offsets_place_the_stick_from_where_it_started_frame_after_frame()
     {
         var layout = Add<setControls>("layout");
         Step();
@@ -83,7 +83,7 @@ public class ControlLayoutTests : GameTest
 public class GameCenterTests : GameTest
 {
     [Fact]
-    public void Job22_game_center_signs_in_shows_boards_and_the_rating_prompt_waits_for_level_two()
+    public void Game_center_signs_in_shows_boards_and_the_rating_prompt_waits_for_level_two()
     {
         var center = Add<gamecenter>("gameCenter");
         var rate = Add<rateApp>("rate");

@@ -8,7 +8,7 @@ public class ProjectileTests : GameTest
     static int Count(string name) => Engine.LiveClones(name);
 
     [Fact]
-    public void Job14_a_turret_fires_on_its_timer_and_its_snowballs_hurt_the_baddies_they_reach()
+    public void A_turret_fires_on_its_timer_and_its_snowballs_hurt_the_baddies_they_reach()
     {
         var dude = Dude();
         var turret = Wired<projectileTurret>("turret");

@@ -4,7 +4,7 @@ using Xunit;
 public class StartupTests : GameTest
 {
     [Fact]
-    public void Job01_the_game_walks_from_the_opener_through_the_hub_into_level1()
+    public void The_game_walks_from_the_opener_through_the_hub_into_level1()
     {
         Scenes.Register();
         Engine.Boot("start");

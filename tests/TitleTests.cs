@@ -41,7 +41,7 @@ public class TitleTests : GameTest
     }
 
     [Fact]
-    public void Job02_start_dresses_the_guy_opens_the_worlds_and_escape_steps_back_to_the_quit_popup()
+    public void Start_dresses_the_guy_opens_the_worlds_and_escape_steps_back_to_the_quit_popup()
     {
         var title = Title();
         Step();
@@ -161,7 +161,7 @@ public class TitleTests : GameTest
     }
 
     [Fact]
-    public void Job03_the_options_camera_moves_between_screens_behind_its_fades()
+    public void The_options_camera_moves_between_screens_behind_its_fades()
     {
         Engine.AddScene("loadHub", () => { });
         var cam = Wired<cameraOptiosScreen>("optionsCam");

@@ -4,7 +4,7 @@ using Xunit;
 public class TutorialTests : GameTest
 {
     [Fact]
-    public void Job19_a_tutorial_mushroom_pauses_with_its_popups_and_closing_plays_on()
+    public void A_tutorial_mushroom_pauses_with_its_popups_and_closing_plays_on()
     {
         var dude = Dude();
         var mushroom = Trigger<tutorialControl>(new Vector3(0, 20, 0));

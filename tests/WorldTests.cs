@@ -4,7 +4,7 @@ using Xunit;
 public class WorldTests : GameTest
 {
     [Fact]
-    public void Job15_blocks_break_for_points_switches_flip_and_the_player_pushes_only_inside_the_area()
+    public void Blocks_break_for_points_switches_flip_and_the_player_pushes_only_inside_the_area()
     {
         var dude = Dude();
         var score = dude.GetComponent<scoreKeeper>();
@@ -59,7 +59,7 @@ public class WorldTests : GameTest
 public class MovingWorldTests : GameTest
 {
     [Fact]
-    public void Job16_portals_carry_the_player_platforms_carry_him_along_and_falling_ones_go_away()
+    public void Portals_carry_the_player_platforms_carry_him_along_and_falling_ones_go_away()
     {
         var dude = Dude();
         var player = dude.GetComponent<PlatformController>();
