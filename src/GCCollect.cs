@@ -34,7 +34,7 @@ public class GCCollect : MonoBehaviour
 		currTracker = GameObject.Find("currecnyTracker");
 		notification = GameObject.Find("ezGC_notification");
 		notTEXT = GameObject.Find("gcText");
-		gotten = PlayerPrefs.GetInt("" + thisGC, gotten);
+		gotten = PlayerPrefs.GetInt(thisGC, gotten);
 		// A card saved as 1 is dimmed and cannot be collected again; its achievement is reported
 		// again on every load.
 		if (gotten == 1)
@@ -74,7 +74,7 @@ public class GCCollect : MonoBehaviour
 				gotten = 1;
 				// The save happens before the object is destroyed; destroying it ends the trigger,
 				// so each pickup counts once.
-				PlayerPrefs.SetInt("" + thisGC, gotten);
+				PlayerPrefs.SetInt(thisGC, gotten);
 				UnityEngine.Object.Destroy(gameObject);
 			}
 		}

@@ -34,7 +34,7 @@ public class triggerpresent : MonoBehaviour
 		
 		// A present saved as collected in an earlier play is read back, so it scores without
 		// counting the key again.
-		gotten = PlayerPrefs.GetInt(""+thisJig, gotten);
+		gotten = PlayerPrefs.GetInt(thisJig, gotten);
 		if (gotten == 1){
 			
 			collectable = false;
@@ -129,7 +129,7 @@ public class triggerpresent : MonoBehaviour
 				GameObject poofOne =  Instantiate(thePoof, transform.position, transform.rotation) as GameObject;
 				GameObject poofTwo =  Instantiate(soulPoof, transform.position, transform.rotation) as GameObject;
 				gotten = 1;
-				PlayerPrefs.SetInt(""+thisJig,gotten);
+				PlayerPrefs.SetInt(thisJig,gotten);
 				
 				Destroy(gameObject);
 			}else if(present && collectable == false){
@@ -139,7 +139,7 @@ public class triggerpresent : MonoBehaviour
 				
 				other.gameObject.SendMessage( "PresentnotCollected" );
 				gotten = 1;
-				PlayerPrefs.SetInt(""+thisJig,gotten);
+				PlayerPrefs.SetInt(thisJig,gotten);
 			
 				
 				Destroy(gameObject);
